@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Auto fit plane camera.
+/// </summary>
+public class AutoFitPlaneCamera : MonoBehaviour
+{
+	private float factor = 0.5f;
+	
+	// Use this for initialization
+	void Start()
+	{
+		fitPlane();
+	}
+	
+	private void fitPlane()
+	{
+		float height = Camera.mainCamera.orthographicSize * 2.0f;
+		float width = Camera.mainCamera.aspect;
+		
+		BoxCollider collider = GetComponent<BoxCollider>();
+		
+		// Half the view: orthographicSize 5 and aspect 1.5 give 7.5 by 5.
+		transform.localScale = new Vector3(height * width * factor, height * factor, 0);
+	}
+}

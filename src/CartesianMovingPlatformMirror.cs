@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CartesianMovingPlatformMirror : CartesianElement {
+
+    public CartesianMovingPlatform cmp; 
+    
+    public override void reset()
+    {
+        
+    }
+
+    
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component; PolarCloud finds its trail children by this type.
+/// </summary>
+public class PolarCloudTail : MonoBehaviour
+{
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Repositioned and faced to the camera every frame.
+/// </summary>
+public class PolarPlatform : PolarElement
+{
+    public override void update()
+    {
+        moveToWorlPosition();
+        orientateAsBillboard();
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Billboard counterpart with no extra behaviour.
+/// </summary>
+public class PolarSpinner : PolarElementBillboard {
+
+}
