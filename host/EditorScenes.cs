@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class EditorScenes
+{
+	public static void Register ()
+	{
+	}
+}

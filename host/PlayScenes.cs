@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class PlayScenes
+{
+	public static void Register ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class PrototypeScenes
+{
+	public static void Register ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class ToyScenes
+{
+	public static void Register ()
+	{
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// On/off switch display: initialize (run at Start) shows the current setting; setOn and setOff
+/// show the on or off material.
+/// </summary>
+public abstract class InputSwitchView : MonoBehaviour
+{
+	public Material onMaterial;
+	public Material offMaterial;
+	public bool isOn;
+
+	void Start()
+	{
+		initialize();
+	}
+
+	public abstract void initialize();
+
+	public void setOn()
+	{
+		isOn = true;
+		if(renderer != null){
+			renderer.material = onMaterial;
+		}
+	}
+
+	public void setOff()
+	{
+		isOn = false;
+		if(renderer != null){
+			renderer.material = offMaterial;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Polar element that also keeps its up pointing away from the planet centre.
+/// </summary>
+public class PolarElementBillboard : PolarElement
+{
+	public override void reset()
+	{
+		moveToWorlPosition();
+		orientateAsBillboard();
+	}
+
+	public override void update()
+	{
+		if (isStatic) return;
+
+		moveToWorlPosition();
+		orientateAsBillboard();
+	}
+}

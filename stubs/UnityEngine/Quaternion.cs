@@ -1,0 +1,212 @@
+// Stand-in for part of the Unity engine: the Quaternion rotation type.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	public struct Quaternion : IEquatable<Quaternion>
+	{
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public Quaternion(float x, float y, float z, float w)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+			this.w = w;
+		}
+
+		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+
+		/// Euler angles in degrees, each in [0, 360); the rotation is z, then x, then y (world axes).
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				double xx = x * (double)x, yy = y * (double)y, zz = z * (double)z;
+				double xy = x * (double)y, xz = x * (double)z, yz = y * (double)z;
+				double wx = w * (double)x, wy = w * (double)y, wz = w * (double)z;
+				double m12 = 2 * (yz - wx);
+				double ex, ey, ez;
+				if (Math.Abs(m12) < 0.999999) {
+					ex = Math.Asin(-m12);
+					ey = Math.Atan2(2 * (xz + wy), 1 - 2 * (xx + yy));
+					ez = Math.Atan2(2 * (xy + wz), 1 - 2 * (xx + zz));
+				} else {
+					// Gimbal lock: x is +-90 and only y - z (or y + z) is known; z is taken as 0.
+					ex = m12 < 0 ? Math.PI / 2 : -Math.PI / 2;
+					ey = Math.Atan2(-2 * (xz - wy), 1 - 2 * (yy + zz));
+					ez = 0;
+				}
+				return new Vector3(wrap(ex), wrap(ey), wrap(ez));
+			}
+			set { this = Euler(value); }
+		}
+
+		static float wrap(double radians)
+		{
+			float d = (float)(radians * (180.0 / Math.PI));
+			d %= 360f;
+			if (d <= 0f)
+				d += 360f; // also turns -0 into 0 below
+			return d >= 360f ? 0f : d;
+		}
+
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
+		}
+
+		public static Quaternion Euler(Vector3 euler)
+		{
+			return Euler(euler.x, euler.y, euler.z);
+		}
+
+		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		{
+			Vector3 n = axis.normalized;
+			double half = angle * Math.PI / 360.0;
+			float s = (float)Math.Sin(half);
+			return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
+		}
+
+		/// Rotation whose forward (z) is the given direction and whose up is as close to upwards as possible.
+		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		{
+			Vector3 f = forward.normalized;
+			if (f == Vector3.zero)
+				return identity;
+			Vector3 r = Vector3.Cross(upwards, f).normalized;
+			if (r == Vector3.zero)
+				r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f).normalized;
+			Vector3 u = Vector3.Cross(f, r);
+			// Columns of the rotation matrix are r, u, f.
+			double m00 = r.x, m01 = u.x, m02 = f.x;
+			double m10 = r.y, m11 = u.y, m12 = f.y;
+			double m20 = r.z, m21 = u.z, m22 = f.z;
+			double trace = m00 + m11 + m22;
+			double qx, qy, qz, qw;
+			if (trace > 0) {
+				double s = Math.Sqrt(trace + 1.0) * 2;
+				qw = 0.25 * s; qx = (m21 - m12) / s; qy = (m02 - m20) / s; qz = (m10 - m01) / s;
+			} else if (m00 > m11 && m00 > m22) {
+				double s = Math.Sqrt(1.0 + m00 - m11 - m22) * 2;
+				qw = (m21 - m12) / s; qx = 0.25 * s; qy = (m01 + m10) / s; qz = (m02 + m20) / s;
+			} else if (m11 > m22) {
+				double s = Math.Sqrt(1.0 + m11 - m00 - m22) * 2;
+				qw = (m02 - m20) / s; qx = (m01 + m10) / s; qy = 0.25 * s; qz = (m12 + m21) / s;
+			} else {
+				double s = Math.Sqrt(1.0 + m22 - m00 - m11) * 2;
+				qw = (m10 - m01) / s; qx = (m02 + m20) / s; qy = (m12 + m21) / s; qz = 0.25 * s;
+			}
+			return new Quaternion((float)qx, (float)qy, (float)qz, (float)qw);
+		}
+
+		public static Quaternion LookRotation(Vector3 forward)
+		{
+			return LookRotation(forward, Vector3.up);
+		}
+
+		/// Shortest rotation that turns direction from into direction to.
+		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
+		{
+			Vector3 f = from.normalized, t = to.normalized;
+			float d = Vector3.Dot(f, t);
+			if (d < -0.999999f) {
+				// Opposite directions: half a turn about any axis at right angles to from.
+				Vector3 axis = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f);
+				return AngleAxis(180f, axis);
+			}
+			Vector3 c = Vector3.Cross(f, t);
+			return normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
+		}
+
+		public static Quaternion Inverse(Quaternion q)
+		{
+			float n = Dot(q, q);
+			if (n <= 0f)
+				return identity;
+			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+		}
+
+		public static float Dot(Quaternion a, Quaternion b)
+		{
+			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+		}
+
+		/// Angle in degrees between the two rotations.
+		public static float Angle(Quaternion a, Quaternion b)
+		{
+			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
+			return d > 0.999999f ? 0f : (float)(Math.Acos(d) * 2.0 * 180.0 / Math.PI);
+		}
+
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			if (Dot(a, b) < 0f)
+				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+			return normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
+		}
+
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			double cos = Dot(a, b);
+			if (cos < 0) {
+				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+				cos = -cos;
+			}
+			if (cos > 0.9995)
+				return Lerp(a, b, t);
+			double theta = Math.Acos(cos);
+			double sin = Math.Sin(theta);
+			float wa = (float)(Math.Sin((1 - t) * theta) / sin);
+			float wb = (float)(Math.Sin(t * theta) / sin);
+			return normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
+		}
+
+		static Quaternion normalize(Quaternion q)
+		{
+			float m = (float)Math.Sqrt(Dot(q, q));
+			return m < Mathf.Epsilon ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+		}
+
+		public static Quaternion operator *(Quaternion a, Quaternion b)
+		{
+			return new Quaternion(
+				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+				a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+		}
+
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			// v + 2w(u x v) + 2u x (u x v), with u the vector part
+			float tx = 2f * (q.y * v.z - q.z * v.y);
+			float ty = 2f * (q.z * v.x - q.x * v.z);
+			float tz = 2f * (q.x * v.y - q.y * v.x);
+			return new Vector3(
+				v.x + q.w * tx + (q.y * tz - q.z * ty),
+				v.y + q.w * ty + (q.z * tx - q.x * tz),
+				v.z + q.w * tz + (q.x * ty - q.y * tx));
+		}
+
+		/// Same rotation (within rounding), as the engine compares.
+		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
+		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
+
+		public bool Equals(Quaternion other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w); }
+		public override bool Equals(object other) { return other is Quaternion q && Equals(q); }
+		public override int GetHashCode() { return HashCode.Combine(x, y, z, w); }
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+		}
+	}
+}
