@@ -129,7 +129,7 @@ namespace UnityEngine
 			for (Type type = src.GetType(); type != null && type != typeof(Component); type = type.BaseType) {
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !IsEngineState(type)) continue;
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
 					f.SetValue(dst, CopyValue(f.GetValue(src), map));
 				}
 			}
