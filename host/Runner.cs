@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the player's part: one command a line (wait, hold, release, press, tilt, touch, swipe,
-/// click, tap, mic, call, show, load), each printed with the time before it runs.
+/// click, mouse, tap, mic, call, show, load), each printed with the time before it runs.
 /// </summary>
 public class Runner
 {
@@ -51,6 +51,7 @@ public class Runner
 		case "tilt": Input.acceleration = new Vector3(F(p[1]), F(p[2]), F(p[3])); break;
 		case "mic": Microphone.level = F(p[1]); break;
 		case "touch": Touch(new Vector2(F(p[1]), F(p[2]))); break;
+		case "mouse": Input.mousePosition = new Vector3(F(p[1]), F(p[2]), 0f); break;
 		case "click": Click(new Vector2(F(p[1]), F(p[2]))); break;
 		case "swipe": Swipe(new Vector2(F(p[1]), F(p[2])), new Vector2(F(p[3]), F(p[4])), int.Parse(p[5])); break;
 		case "tap": Tap(p[1]); break;

@@ -142,7 +142,7 @@ public class PaletteEditor : MonoBehaviour
             Vector3 mousePos = Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition);
             TileIndex ti = cartesianToTileIndex(mousePos);
 
-            string name = indexToGameObjectName(ti.i, ti.j);
+            string name = indexToGameObjectName(ti.j, ti.i);
             GameObject tile = GameObject.Find(name);
             Debug.Log(tile.name + " " + ti.i + " " + ti.j);
             selectedTile = tile.GetComponent<TileType>().tileType;
