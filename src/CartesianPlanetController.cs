@@ -34,6 +34,12 @@ public class CartesianPlanetController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
+		// The last level loaded is handed on: it becomes the world, and the planet the character walks on.
+		if(world == null && CartesianPlanet.Instance != null)
+		{
+			world = CartesianPlanet.Instance.gameObject;
+			cartesianChar.cartesianPlanet = polarChar.polarPlanet.cartesianPlanet = CartesianPlanet.Instance;
+		}
 		// Keys 1 to 3 switch levels.
 		if(Input.GetKeyDown(KeyCode.Alpha1))
 		{

@@ -147,6 +147,11 @@ namespace UnityEngine
 				if (rb.angularVelocity != Vector3.zero) go.transform.Rotate(rb.angularVelocity * Mathf.Rad2Deg * dt, Space.World);
 			}
 			List<Collider> all = LiveColliders();
+			foreach (Collider a in all) {
+				Rigidbody rb = a.attachedRigidbody;
+				if (rb == null || rb.isKinematic || a.isTrigger) continue;
+				foreach (Collider b in all) if (b.attachedRigidbody == null && !b.isTrigger && b.gameObject != a.gameObject && Overlap(a.bounds, b.bounds)) Separate(rb, a.bounds, b.bounds);
+			}
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (Collider a in all) {
 				if (a.attachedRigidbody == null) continue;
@@ -163,6 +168,19 @@ namespace UnityEngine
 				if (pair.Item1 && pair.Item2 && pair.Item1.enabled && pair.Item2.enabled && pair.Item1.gameObject.activeSelf && pair.Item2.gameObject.activeSelf) Send(pair.Item1, pair.Item2, false);
 			}
 			touching = now;
+		}
+
+		/// <summary>A moving body stops against a static collider: pushed out along the shallower of x and y, keeping a thin contact.</summary>
+		static void Separate (Rigidbody rb, Bounds a, Bounds b)
+		{
+			float dx = a.center.x < b.center.x ? b.min.x - a.max.x : b.max.x - a.min.x, dy = a.center.y < b.center.y ? b.min.y - a.max.y : b.max.y - a.min.y;
+			int axis = Math.Abs(dx) < Math.Abs(dy) ? 0 : 1;
+			float d = axis == 0 ? dx : dy;
+			Vector3 push = Vector3.zero, v = rb.velocity;
+			push[axis] = d - Math.Sign(d) * 1e-4f;
+			rb.transform.position += push;
+			if (v[axis] * d < 0f) v[axis] = 0f;
+			rb.velocity = v;
 		}
 
 		static bool Overlap (Bounds a, Bounds b)
