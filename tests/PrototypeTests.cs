@@ -70,4 +70,75 @@ public class PrototypeTests
 		Assert.Equal(4, Get<CartesianPlanet>("World").estratos);
 		Assert.Single(Engine.SceneObjects(), o => o.name == "World");
 	}
+
+	[Fact]
+	public void PauseMenuChoicesResumeReplayAndOfferNextLevelOnlyWhenReached ()
+	{
+		Runner runner = TestHost.Start("Widgets");
+		PlanetGameController game = Get<PlanetGameController>("Game");
+		string open = "call Game PlanetGameController.onPause\ncall PauseMenu PauseMenu.init\nwait 2\n";
+		GameDataModel.levels[0].isReached = false;
+		runner.RunScript("call Game PlanetGameController.link\n" + open + "click 432 128\nwait 2");
+		Assert.Equal(PlanetGameController.State.PAUSE, game.state);
+		Assert.Equal(PauseMenu.StateType.ACTIVE, Get<PauseMenu>("PauseMenu").state);
+		runner.RunScript("click 432 416\nwait 2");
+		Assert.Equal(PlanetGameController.State.PLAYING, game.state);
+		Assert.False(Runner.Find("PauseMenu").activeSelf);
+		Assert.True(Runner.Find("JumpButton").activeSelf);
+		runner.RunScript("wait 30\n" + open + "click 432 224\nwait 2");
+		Assert.True(game.levelTime > 0.5f);
+		GameDataModel.onLevelReached(0, 10f, 1);
+		runner.RunScript(open + "click 432 128\nwait 2");
+		Assert.Equal(1, game.currentLevelIdx);
+		Assert.Equal(5, Get<CartesianPlanet>("World").estratos);
+	}
+
+	[Fact]
+	public void LayoutFollowsTheScreen ()
+	{
+		Runner runner = TestHost.Start(null);
+		Screen.width = 1024;
+		Screen.height = 768;
+		runner.Load("Widgets");
+		runner.RunScript("wait 2");
+		KGUI k = Get<KGUI>("MenuButton");
+		Assert.Equal(new[] { 102f, 76f, 68.27f }, new[] { k.xPos, k.yPos, k.realHeight }, new FloatNear());
+		KGUI layout = Get<KGUITexture>("Layout");
+		Assert.Equal(512f - 102.4f, layout.xPos, 2);
+		Assert.Equal(768f - 102.4f - 38f, layout.yPos, 2);
+		Assert.Equal(21, Get<GUIText>("Label").fontSize);
+		Animation anim = Get<Animation>("Anim");
+		Assert.Equal(1f, anim["spin"].time);
+		Assert.InRange(anim["RocketAnimation"].time, 0f, 2f);
+		Assert.Equal(1.34f / 1.78f, Runner.Find("Aspect").transform.localScale.x, 4);
+		Assert.Equal(5f * 1024f / 768f, Runner.Find("Plane").transform.localScale.x, 3);
+	}
+
+	class FloatNear : System.Collections.Generic.IEqualityComparer<float>
+	{
+		public bool Equals (float a, float b) { return System.Math.Abs(a - b) < 0.01f; }
+		public int GetHashCode (float f) { return 0; }
+	}
+
+	[Fact]
+	public void CharControllerGravityAndLiftCarrying ()
+	{
+		Runner runner = TestHost.Start("EarlyPrototypes");
+		runner.RunScript("tilt 0 0 0\nwait 10");
+		CharController cc = Get<CharController>("Char");
+		Transform box = Runner.Find("Box").transform, lift = Runner.Find("Lift").transform;
+		Assert.Equal(Vector3.zero, cc.gravity);
+		Assert.Same(lift, box.parent);
+		runner.RunScript("press Space\nwait 5");
+		Assert.Equal(cc.halfGravity, cc.gravity);
+		runner.RunScript("wait 15");
+		Assert.Equal(cc.originalGravity, cc.gravity);
+		runner.RunScript("wait 200");
+		Assert.Equal(-1f, Get<CartesianMovement>("Lift").speed);
+		Assert.True(lift.position.x <= -18f + 0.02f && lift.position.x > -20f);
+		Assert.Equal(lift.position.x, box.position.x, 1);
+		runner.RunScript("hold A\nwait 30\nrelease A");
+		Assert.Null(box.parent);
+		Assert.Equal(-10f, Get<CharControllerTest>("Box").v);
+	}
 }
