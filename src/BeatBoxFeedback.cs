@@ -21,7 +21,9 @@ public class BeatBoxFeedback : Observer
 	// Use this for initialization
 	void Start () 
 	{
-
+		instrument = GameController.Instance.sheetManager.sheet.channels[channel].instrument;
+		instrument.addOberver(this);
+		originalScale = transform.localScale;
 	}
 
 	
@@ -33,7 +35,6 @@ public class BeatBoxFeedback : Observer
 		renderer.material.color=Color.Lerp(minColor,maxColor,volume);
 
 		Vector3 sPos = transform.localScale;
-		// originalScale is never set here, so x becomes 0 unless something else sets it.
 		sPos.x=Mathf.Lerp(0,originalScale.x,percent);
 		transform.localScale=sPos;
 	}

@@ -42,6 +42,7 @@ public class BeatboxSlot : MonoBehaviour
 		this.id = id;
 		source = s;
 		currentAudioFX = beatboxController.beatboxContainer.play(s.channel);
+		beatboxSlotFeedback.play(s);
 	}
 	
 	public void stop(){
@@ -53,5 +54,6 @@ public class BeatboxSlot : MonoBehaviour
 		// Callers must read source before stop, because it is cleared here.
 		source = null;
 		currentAudioFX.stop();
+		beatboxSlotFeedback.stop();
 	}
 }

@@ -35,6 +35,7 @@ public class BeatboxSource : MonoBehaviour
 			return;
 		}
 		state = PLAYING;
+		GetComponent<BeatboxSourceFeedback>().play();
 	}
 	
 	public void stop(){
@@ -43,5 +44,6 @@ public class BeatboxSource : MonoBehaviour
 			return;
 		}
 		state = WAITING;
+		GetComponent<BeatboxSourceFeedback>().stop();
 	}
 }

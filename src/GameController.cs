@@ -17,7 +17,7 @@ public class GameController : MonoBehaviour
 	{
 		// The last GameController to wake becomes Instance.
 		singleton = this;
-		
+		sheetManager.loadSheet(sheet);
 	}
 
 	public static float screenW = 30;
@@ -37,6 +37,7 @@ public class GameController : MonoBehaviour
 
 	public void Update () 
 	{
+		sheetManager.Update();
 	}
 	
 }
