@@ -91,8 +91,6 @@ public static class ToyScenes
 			if (i < 2) Build.Add<BeatBoxFeedback>(bar, f => f.channel = channel);
 			else Build.Add<SamplerFeedback>(bar, f => f.channel = channel);
 		}
-		ActionPlayInstrument blowPlay = Trigger<InputBlow>("Blow", -4f), shakePlay = Trigger<InputShaker>("Shake", 3f);
-		Build.Add<AudioSource>(blowPlay.transform.parent.gameObject);
 		var blowButtons = new System.Collections.Generic.List<GameObject>();
 		for (int i = 0; i < 2; i++) {
 			int button = i;
@@ -100,11 +98,12 @@ public static class ToyScenes
 			Touch(go, b => Build.Add<ActionBlowButtonPressed>(b, a => a.button = button), f => Build.Add<ActionBlowButtonReleased>(f, a => a.button = button));
 			blowButtons.Add(go);
 		}
-		Build.Add<BlowController>(Build.Obj("BlowController"), c => {
-			c.actionPlayInstrument = blowPlay;
+		BlowController blow = Build.Add<BlowController>(Build.Obj("BlowController"), c => {
 			c.buttons = blowButtons;
 			c.buttonsTouched = new System.Collections.Generic.List<bool> { false, false };
 		});
+		blow.actionPlayInstrument = Trigger<InputBlow>("Blow", -4f);
+		ActionPlayInstrument shakePlay = Trigger<InputShaker>("Shake", 3f);
 		var shakerButtons = new System.Collections.Generic.List<GameObject>();
 		for (int i = 0; i < 4; i++) {
 			int channel = i;
@@ -127,6 +126,7 @@ public static class ToyScenes
 		ActionPlayInstrument play = Build.Add<ActionPlayInstrument>(Build.Obj(name + "Play", go.transform));
 		T trigger = Build.Add<T>(go);
 		if (trigger is InputShaker s) s.MIN_SHAKE_TRESHOLD = 1.5f;
+		else Build.Add<AudioSource>(go);
 		return play;
 	}
 }

@@ -77,6 +77,7 @@ namespace UnityEngine
 			mouseOver = null;
 			mousePosition = Vector3.zero;
 			acceleration = new Vector3(0f, -1f, 0f);
+			Microphone.level = 0f;
 		}
 	}
 
