@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -91,7 +92,7 @@ public static class ToyScenes
 			if (i < 2) Build.Add<BeatBoxFeedback>(bar, f => f.channel = channel);
 			else Build.Add<SamplerFeedback>(bar, f => f.channel = channel);
 		}
-		var blowButtons = new System.Collections.Generic.List<GameObject>();
+		var blowButtons = new List<GameObject>();
 		for (int i = 0; i < 2; i++) {
 			int button = i;
 			GameObject go = Quad("BlowButton" + i, -5f + 2f * i, -3f);
@@ -100,11 +101,11 @@ public static class ToyScenes
 		}
 		BlowController blow = Build.Add<BlowController>(Build.Obj("BlowController"), c => {
 			c.buttons = blowButtons;
-			c.buttonsTouched = new System.Collections.Generic.List<bool> { false, false };
+			c.buttonsTouched = new List<bool> { false, false };
 		});
 		blow.actionPlayInstrument = Trigger<InputBlow>("Blow", -4f);
 		ActionPlayInstrument shakePlay = Trigger<InputShaker>("Shake", 3f);
-		var shakerButtons = new System.Collections.Generic.List<GameObject>();
+		var shakerButtons = new List<GameObject>();
 		for (int i = 0; i < 4; i++) {
 			int channel = i;
 			GameObject go = Quad("ShakerButton" + i, 1f + 1.5f * i, -3f);
