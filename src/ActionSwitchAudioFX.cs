@@ -13,5 +13,6 @@ public class ActionSwitchAudioFX : Action
 	/// </summary>
 	public override void perform(){
 		GameDataModel.setAudioFX(!GameDataModel.isAudioFXOn);
+		inputSwitchView.initialize();
 	}
 }

@@ -14,5 +14,7 @@ public class ActionSwitchMusic : Action
 	public override void perform(){
 		GameDataModel.setMusic(!GameDataModel.isMusicOn);			
 		GameDataModel.save();		
+		inputSwitchView.initialize();
+		MusicController.Instance.play();
 	}
 }

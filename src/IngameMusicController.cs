@@ -64,6 +64,7 @@ public class IngameMusicController : MonoBehaviour
 	}
 	
 	public void playIntro(){
+		if(!GameDataModel.isMusicOn) return;
 		state = State.INTRO;
 		// With the default 6, the in-game track starts 6 s after the intro.
 		currentTime = introDuration;

@@ -25,7 +25,8 @@ public class MusicController : MonoBehaviour
 	public void play()
 	{
 		// musics must be non-empty and index in range; either branch ends with a random track
-		// playing.
+		// playing, while the music setting is on.
+		if(!GameDataModel.isMusicOn) { stop(); return; }
 		if(!musics[index].isPlaying) 
 		{
 			index = Random.Range(0, musics.Length);

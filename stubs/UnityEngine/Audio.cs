@@ -39,6 +39,8 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return isPlayingValue; } }
 
+		void Awake () { if (playOnAwake) Play(); }
+
 		public void Play ()
 		{
 			time = 0f;

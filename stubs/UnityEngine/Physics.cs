@@ -22,6 +22,7 @@ namespace UnityEngine
 		public bool Raycast (Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
+			if (!enabled) return false;
 			Bounds b = bounds;
 			float tMin = 0f, tMax = distance;
 			for (int i = 0; i < 3; i++) {
