@@ -17,9 +17,9 @@ public static class MenuScenes
 			Build.Camera("Camera", 10f);
 			Build.Renderer(Build.Obj("SplashArt", null, 0f, 0f, 1f));
 			Build.Add<FlurryController>(Build.Obj("FlurryController"), f => f.apiKey_fullVersion = "FULL_KEY");
-			Build.Add<AutoDelayLoadScene>(Build.Obj("Loader"), a => { a.delay = 2f; a.levelName = "AdventureMenu"; });
+			Build.Add<AutoDelayLoadScene>(Build.Obj("AutoDelayLoadScene"), a => { a.delay = 2f; a.levelName = "AdventureMenu"; });
 		});
-		Engine.RegisterScene("Loader", () => Build.Add<AutoLoadScene>(Build.Obj("Loader"), a => a.levelName = "Splash"));
+		Engine.RegisterScene("Loader", () => Build.Add<AutoLoadScene>(Build.Obj("AutoLoadScene"), a => a.levelName = "Splash"));
 		Engine.RegisterScene("Bridge", () => {
 			Build.Camera("Camera", 10f);
 			Build.Renderer(Build.Obj("Loading", null, 0f, 0f, 1f));

@@ -114,7 +114,7 @@ namespace UnityEngine
 			map[o] = t;
 			foreach (Component c in original.components) {
 				if (c is Transform) continue;
-				Component cc = copy.AddComponentRaw(c.GetType());
+				Component cc = copy.AddComponent(c.GetType());
 				map[c] = cc;
 			}
 			foreach (Transform child in o.children.ToArray()) {
