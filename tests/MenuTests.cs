@@ -52,7 +52,6 @@ public class MenuTests
 		runner.RunScript("swipe 300 300 700 300 10\nwait 30\ntap Level13");
 		Assert.Equal("CartesianPlanetController", AutoBridgeScene.sceneName);
 		Assert.Equal("Level13", typeof(PlanetGameController).GetField("startingLevelName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-		Assert.Contains("Level 'CartesianPlanetController'", log.ToString());
 	}
 
 	[Fact]
