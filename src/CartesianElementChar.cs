@@ -477,7 +477,7 @@ public class CartesianElementChar  : CartesianElement {
 			onJump();
 		}
 		
-		onRun(getRunInputByAccelerometer());
+		onRun(getRunInputByAccelerometer() + getRunInputByKeyboard());
 		
 	}
 	
@@ -537,8 +537,8 @@ public class CartesianElementChar  : CartesianElement {
 	bool checkGround(){
 		
 		// Casts down 0.4 units (0.5 × 0.8) from just above the feet, only against the Colliders
-		// layer. Only CartesianElementCollider or CartesianPlatform count as ground, and either
-		// one snaps the character on top.
+		// layer. Only CartesianElementCollider, CartesianPlatform or a moving platform (through its
+		// seam mirrors too) count as ground, and each snaps the character on top.
 		LayerMask layer = (LayerMask)(1 << LayerMask.NameToLayer("Colliders"));
 		
 		Vector3 raycastOrigin = transform.position - transform.up*COLLIDER_HEIGHT*.5f + transform.up*RAYCAST_OFFSET;
@@ -553,12 +553,13 @@ public class CartesianElementChar  : CartesianElement {
 		if(Physics.Raycast(ray, out hit, rayCastLenght*0.8f, layer.value)){
 			collisionPoint = hit.point;
 			CartesianElement e = hit.collider.gameObject.GetComponent<CartesianElement>();
+			if(e is CartesianMovingPlatformMirror) e = ((CartesianMovingPlatformMirror)e).cmp;
 			
 			if(e){
 				
 				raycastElement = e;
 				
-				if(e is CartesianElementCollider || e is CartesianPlatform){
+				if(e is CartesianElementCollider || e is CartesianPlatform || e is CartesianMovingPlatform){
 					
 					
 					moveOverCollider(hit.collider as BoxCollider, e);
@@ -618,7 +619,7 @@ public class CartesianElementChar  : CartesianElement {
 	}
 	
 	bool checkCharCanJump(){
-		return jumpCounter < MAX_JUMPS;
+		return jumpCounter <= MAX_JUMPS;
 	}
 	
 	//ANIMATE CHAR ---------------------------------

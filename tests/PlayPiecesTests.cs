@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class PlayPiecesTests
+{
+	static CartesianPlanet planet;
+
+	static void Scene (System.Action<Transform> build)
+	{
+		Runner r = TestHost.Start(null);
+		Engine.RegisterScene("Rules", () => {
+			planet = Build.Add<CartesianPlanet>(Build.Obj("CartesianPlanet"));
+			build(planet.transform);
+		});
+		r.Load("Rules");
+		planet.link();
+	}
+
+	static CartesianPathFollower F (CartesianPathFollower.MovementType type, CartesianPathFollower.State state, float x)
+	{
+		return PlayPieces.Follower(type.ToString() + x, planet.transform, type, state, 10f, x, 5f, x + 2f, 5f, x + 2f, 6.5f);
+	}
+
+	/// <summary>The waypoints reached, in order, over the fixed steps after a reset.</summary>
+	static List<int> Legs (CartesianPathFollower f, int steps)
+	{
+		var seen = new List<int>();
+		f.reset();
+		for (int i = 0; i <= steps; i++) {
+			int w = f.waypoints.FindIndex(o => o.transform.position == f.transform.position);
+			if (w >= 0 && (seen.Count == 0 || seen[seen.Count - 1] != w)) seen.Add(w);
+			f.fixedUpdate();
+		}
+		return seen;
+	}
+
+	[Fact]
+	public void PathFollowersPingPongCircleSmashAndObeyStartStop ()
+	{
+		CartesianPathFollower pingPong = null, circle = null, smasher = null, idle = null;
+		Scene(p => {
+			pingPong = F(CartesianPathFollower.MovementType.PING_PONG, CartesianPathFollower.State.MOVING, 0f);
+			circle = F(CartesianPathFollower.MovementType.CIRCULAR, CartesianPathFollower.State.MOVING, 5f);
+			smasher = F(CartesianPathFollower.MovementType.SMASHER, CartesianPathFollower.State.MOVING, 10f);
+			smasher.smasherMultiplier = 2f;
+			Build.Add<Shaker>(smasher.gameObject);
+			idle = F(CartesianPathFollower.MovementType.PING_PONG, CartesianPathFollower.State.IDLE, 15f);
+		});
+		Assert.Equal(new[] { 0, 1, 2, 1, 0, 1 }, Legs(pingPong, 480).GetRange(0, 6));
+		Assert.Equal(new[] { 0, 1, 2, 0, 1 }, Legs(circle, 480).GetRange(0, 5));
+
+		// A smasher waits shaking before each leg to an odd waypoint; the shaker runs from the second smash on.
+		smasher.reset();
+		Assert.Equal(CartesianPathFollower.State.STARTING, smasher.state);
+		var states = new List<CartesianPathFollower.State>();
+		for (int i = 0; i < 600 && smasher.shaker.state == Shaker.State.IDLE; i++) {
+			smasher.fixedUpdate();
+			if (!states.Contains(smasher.state)) states.Add(smasher.state);
+		}
+		Assert.Equal(Shaker.State.SHAKING, smasher.shaker.state);
+		Assert.Equal(CartesianPathFollower.State.SHAKING, smasher.state);
+		Assert.Equal(new[] { CartesianPathFollower.State.MOVING, CartesianPathFollower.State.SHAKING }, states);
+
+		idle.reset();
+		Vector3 at = idle.transform.position;
+		idle.fixedUpdate();
+		Assert.Equal(at, idle.transform.position);
+		var go = Build.Add<ActionStartPathFollower>(Build.Obj("Go"), a => a.cartesianPathFollower = idle);
+		go.perform();
+		Assert.Equal(CartesianPathFollower.State.STARTING, idle.state);
+		for (int i = 0; i < 10; i++) idle.fixedUpdate();
+		float t = idle.currentTime;
+		go.perform();
+		Assert.Equal(CartesianPathFollower.State.MOVING, idle.state);
+		Assert.Equal(t, idle.currentTime);
+		Build.Add<ActionStopPathFollower>(Build.Obj("Stop"), a => a.cartesianPathFollower = idle).perform();
+		at = idle.transform.position;
+		idle.fixedUpdate();
+		Assert.Equal(CartesianPathFollower.State.IDLE, idle.state);
+		Assert.Equal(at, idle.transform.position);
+		Assert.NotEqual(idle.waypoints[0].transform.position, at);
+	}
+
+	[Fact]
+	public void KillersAreNumberedLeftToRightAndRideFollowersUnlessStatic ()
+	{
+		CartesianKiller block = null, thorns = null, smasher = null;
+		Scene(p => {
+			thorns = Build.Add<CartesianThorns>(Build.Obj("Thorns", p, 5f, 5f));
+			block = Build.Add<CartesianEnemyBlock>(Build.Obj("Block", p, 2f, 5f), b => Build.Add<CapsuleCollider>(b.gameObject));
+			var f = F(CartesianPathFollower.MovementType.PING_PONG, CartesianPathFollower.State.IDLE, 1f);
+			smasher = Build.Add<CartesianEnemySmasher>(Build.Obj("Smasher", f.transform, 7f, 0f));
+		});
+		Assert.Equal(new[] { 0, 1, 2 }, new[] { block.id, thorns.id, smasher.id });
+		Assert.True(thorns.isStatic);
+		Assert.False(smasher.isStatic);
+	}
+
+	[Fact]
+	public void LimiterPointersMoveTheCameraLimitsWithinTheirBounds ()
+	{
+		CartesianConstrainer c = null;
+		var pointers = new List<ActionSetCartesianLimiter>();
+		Scene(p => {
+			c = Build.Add<CartesianConstrainer>(Build.Obj("Constrainer", p));
+			c.minCartesianCameraLimiter = Build.Add<CartesianCameraLimiter>(Build.Obj("Min", p, 0f, 0f), l => l.type = CartesianCameraLimiter.Type.MIN);
+			c.maxCartesianCameraLimiter = Build.Add<CartesianCameraLimiter>(Build.Obj("Max", p, 0f, 12f), l => l.type = CartesianCameraLimiter.Type.MAX);
+			c.minCartesianCameraLimiter.other = c.maxCartesianCameraLimiter;
+			c.maxCartesianCameraLimiter.other = c.minCartesianCameraLimiter;
+			foreach (var (type, y) in new[] { (CartesianCameraLimiter.Type.MIN, 1f), (CartesianCameraLimiter.Type.MAX, 30f), (CartesianCameraLimiter.Type.MAX, 2f) })
+				pointers.Add(Build.Add<ActionSetCartesianLimiter>(Build.Obj("Set" + type + y, p), a => {
+					a.type = type;
+					a.cartesianCameraLimiterPointer = Build.Add<CartesianCameraLimiterPointer>(Build.Obj("Pointer" + y, p, 3f, y));
+				}));
+		});
+		c.setup();
+		pointers[0].perform();
+		Assert.Equal(new Vector3(-CartesianCameraLimiter.X_MARGIN, 1f, 0f), c.minCartesianCameraLimiter.transform.position);
+		Assert.Equal(5f, planet.minCartesianCameraHeight, 3);
+		pointers[1].perform();
+		Assert.Equal(planet.skyRadius + planet.cameraVerticalSize, planet.maxCartesianCameraViewHeight, 3);
+		pointers[2].perform();
+		Assert.Equal(1f + 2f * planet.cameraVerticalSize, planet.maxCartesianCameraViewHeight, 3);
+	}
+}
