@@ -202,6 +202,7 @@ public class PlanetGameController : MonoBehaviour
         hideIngameGUI();
         cartesianChar.isInputActive = false;
         deadCounter.onFinish();
+        winSequence.start();
     }
 
 	private void fruitRecollectedBehaviour() {

@@ -21,7 +21,7 @@ namespace UnityEngine
 		static bool mouseHeld, mouseDown, mouseUp;
 		static Collider mouseOver;
 		public static Vector3 mousePosition;
-		public static Vector3 acceleration = new Vector3(0f, -1f, 0f);
+		public static Vector3 acceleration = new Vector3(0f, 0f, -1f);
 
 		public static bool GetKey (KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains(key); }
@@ -76,7 +76,7 @@ namespace UnityEngine
 			mouseHeld = mouseDown = mouseUp = false;
 			mouseOver = null;
 			mousePosition = Vector3.zero;
-			acceleration = new Vector3(0f, -1f, 0f);
+			acceleration = new Vector3(0f, 0f, -1f);
 		}
 	}
 
