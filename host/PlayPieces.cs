@@ -53,9 +53,15 @@ public static class PlayPieces
 		Build.Box(go, 4.15f, 0.3f, true);
 	}
 
+	/// <summary>An object at x wrapped onto the planet's strip.</summary>
+	static GameObject Obj (string name, Transform parent, float x, float y)
+	{
+		return Build.Obj(name, parent, Mathf.Repeat(x, 24.8f), y);
+	}
+
 	static T E<T> (string name, Transform parent, float x, float y, System.Action<T> set = null) where T : Component
 	{
-		return Build.Add(Build.Obj(name, parent, x, y), set);
+		return Build.Add(Obj(name, parent, x, y), set);
 	}
 
 	public static void AddTo (Transform cartesianPlanet, int level)
@@ -92,7 +98,7 @@ public static class PlayPieces
 			b.height = 0.6f; b.color = CartesianEnemyBlock.Colors.WHITE;
 			Build.Add<CapsuleCollider>(b.gameObject, c => c.isTrigger = true);
 		});
-		E<CartesianEnemyFollower>("CartesianEnemyFollower", p, s + 8f, g + 1.5f, f => {
+		E<CartesianEnemyFollower>("CartesianEnemyFollower", p, s - 9f, g + 1.5f, f => {
 			f.minDist = 20f; f.velocity = 0.8f; f.height = 0.6f; f.isStatic = false;
 			Build.Add<CapsuleCollider>(f.gameObject, c => c.isTrigger = true);
 		});
@@ -127,7 +133,7 @@ public static class PlayPieces
 		Platform(lift, CartesianPlatform.PlatformTypes.CartesianCloud);
 		E<ActionStartPathFollower>("StartLift", p, s - 8f, g).cartesianPathFollower = lift;
 		E<ActionStopPathFollower>("StopLift", p, s - 8f, g).cartesianPathFollower = lift;
-		GameObject a = Build.Obj("MovingPlatformWaypoint0", p, s - 4f, g - 0.3f), b = Build.Obj("MovingPlatformWaypoint1", p, s - 4f, g + 1.2f);
+		GameObject a = Obj("MovingPlatformWaypoint0", p, s - 4f, g - 0.3f), b = Obj("MovingPlatformWaypoint1", p, s - 4f, g + 1.2f);
 		E<CartesianMovingPlatform>("CartesianMovingPlatform", p, s - 4f, g - 0.3f, m => {
 			m.speed = 4f; m.waypoints = new List<GameObject> { a, b };
 			m.gameObject.layer = LayerMask.NameToLayer("Colliders");
@@ -148,7 +154,7 @@ public static class PlayPieces
 		CartesianPathFollower.State state, float speed, params float[] xy)
 	{
 		var w = new List<GameObject>();
-		for (int i = 0; i < xy.Length; i += 2) w.Add(Build.Obj(name + "Waypoint" + i / 2, p, xy[i], xy[i + 1]));
+		for (int i = 0; i < xy.Length; i += 2) w.Add(Obj(name + "Waypoint" + i / 2, p, xy[i], xy[i + 1]));
 		return E<CartesianPathFollower>(name, p, xy[0], xy[1], f => {
 			f.movementType = type; f.state = state; f.speed = speed; f.waypoints = w;
 			f.ease = Ease.EaseInOutSine; f.easeSmasher = Ease.EaseInOutSine;
