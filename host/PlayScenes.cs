@@ -137,7 +137,7 @@ public static class PlayScenes
 		Transform gui = game.GUICamera.transform;
 		gui.position = new Vector3(0f, -50f, -10f);
 		game.ingameFruits = E<IngameFruits>("IngameFruits", gui, -1.2f, 0.85f, f => {
-			f.fruits = Icons("IngameFruit", f.transform, 0f); f.fruitTexture = new Texture2D(1, 1) { name = "Fruit" }; f.fruitBackgroundTexture = new Texture2D(1, 1) { name = "NoFruit" };
+			f.fruits = Icons("FruitIcon", f.transform, 0f); f.fruitTexture = new Texture2D(1, 1) { name = "Fruit" }; f.fruitBackgroundTexture = new Texture2D(1, 1) { name = "NoFruit" };
 		});
 		game.pause = Button<ActionPauseGame>("Pause", gui, 1.3f, 0.85f);
 		game.replay = Button<ActionResetLevel>("Replay", gui, 1f, 0.85f);
@@ -160,7 +160,7 @@ public static class PlayScenes
 		GUIMenuVictoryScreen victory = E<GUIMenuVictoryScreen>("VictoryScreen", gui, 0f, 0f, v => {
 			v.background = Gui("VictoryBackground", v.transform);
 			v.victoryText = Build.Add<TextMesh>(Gui("VictoryText", v.transform, 0f, 0.5f));
-			v.fruits = Icons("VictoryFruit", v.transform, 0.2f);
+			v.fruits = Icons("VictoryFruitIcon", v.transform, 0.2f);
 			v.fruitTexture = new Texture2D(1, 1) { name = "Fruit" };
 			v.noFruitTexture = new Texture2D(1, 1) { name = "NoFruit" };
 			v.nextLevelButton = MenuButton<ActionLoadNextLevel>("VictoryNextLevel", v.transform, 20, 20);
@@ -172,7 +172,7 @@ public static class PlayScenes
 
 	/// <summary>
 	/// One level: a ring of ground tiles with a raised step, the start point at tile start, fruits
-	/// every ten tiles to its right across the seam, the ship past them; then play-B's pieces.
+	/// every ten tiles to its left, the ship past them; then play-B's pieces.
 	/// </summary>
 	static void Level (int idx, int fruits, int required, int start)
 	{
@@ -181,7 +181,7 @@ public static class PlayScenes
 		Transform p = cp.transform;
 		float w = cp.tileWidth, h = cp.tileHeight, ground = cp.groundRadius + h;
 		for (int i = 0; i < cp.cols; i++)
-			for (int j = 0; j < (i >= start - 14 && i < start - 8 ? 2 : 1); j++)
+			for (int j = 0; j < (i >= start + 20 && i < start + 26 ? 2 : 1); j++)
 				E<CartesianElementCollider>("Tile" + i + "_" + j, p, (i + 0.5f) * w, cp.groundRadius + (j + 0.5f) * h, c => {
 					c.gameObject.layer = LayerMask.NameToLayer("Colliders");
 					c.tileType = j == 0 ? TileController.TileType.TILE_10 : TileController.TileType.TILE_20;
@@ -190,8 +190,8 @@ public static class PlayScenes
 		E<CartesianElementStartPoint>("StartPoint", p, start * w, ground + 0.5f);
 		int tile = start;
 		for (int k = 0; k < fruits; k++)
-			E<CartesianFruit>("CartesianFruit" + k, p, (tile = (tile + 10) % cp.cols) * w, ground + 0.5f + k % 2 * 0.6f, f => Build.Box(f.gameObject, 0.3f, 0.3f, true));
-		E<CartesianShip>("CartesianShip", p, (tile + 16) % cp.cols * w, ground + 0.5f, s => Build.Box(s.gameObject, 0.4f, 1f, true));
+			E<CartesianFruit>("CartesianFruit" + k, p, (tile = (tile + cp.cols - 10) % cp.cols) * w, ground + 0.5f + k % 2 * 0.6f, f => Build.Box(f.gameObject, 0.3f, 0.3f, true));
+		E<CartesianShip>("CartesianShip", p, (tile + cp.cols - 16) % cp.cols * w, ground + 0.5f, s => Build.Box(s.gameObject, 0.4f, 1f, true));
 		cp.cartesianConstrainer = E<CartesianConstrainer>("CartesianConstrainer", p);
 		var min = E<CartesianCameraLimiter>("MinLimiter", cp.cartesianConstrainer.transform, -CartesianCameraLimiter.X_MARGIN, 0f, l => l.type = CartesianCameraLimiter.Type.MIN);
 		var max = E<CartesianCameraLimiter>("MaxLimiter", cp.cartesianConstrainer.transform, -CartesianCameraLimiter.X_MARGIN, cp.skyRadius + cp.cameraVerticalSize);
