@@ -72,6 +72,12 @@ public static class PlayPieces
 		PlanetGameController game = PlanetGameController.Instance;
 		if (game != null && game.prefabController != null && game.prefabController.cartesianCloudPrefab == null)
 			game.prefabController.cartesianCloudPrefab = cloud;
+		if (game != null && game.pauseMenu != null && game.pauseMenu.GetComponentsInChildren<ActionLoadScene>(true).Length == 0) {
+			GameObject back = Build.Obj("PauseBackToMenu", game.pauseMenu.transform, 0f, -0.5f);
+			Build.Add<ActionLoadScene>(back, a => a.levelName = "AdventureMenu");
+			Build.Add<GUIMenuButton>(back, b => b.kGUIRect = Build.Add<KGUI>(back, k => { k.width = 160; k.height = 80; k.Y = -20; }));
+			game.pauseMenu.link();
+		}
 		int layout = level % 3;
 		if (layout != 1) Killers(p, layout == 0 ? s : s + 12.4f, g);
 		if (layout != 0) Movers(p, s, g, layout == 1);
@@ -113,7 +119,7 @@ public static class PlayPieces
 	{
 		Platform(Follower("PingPong", p, CartesianPathFollower.MovementType.PING_PONG, CartesianPathFollower.State.MOVING, 10f,
 			s, g + 0.05f, s + 4f, g + 0.05f), CartesianPlatform.PlatformTypes.CartesianCloud);
-		E<CartesianSpring>("CartesianSpring", p, s + 6.5f, g + 0.15f, sp => {
+		E<CartesianSpring>("CartesianSpring", p, s - 6f, g + 0.15f, sp => {
 			sp.triggerBox = Build.Box(sp.gameObject, 1f, 0.4f, true);
 			sp.colliderBox = Build.Box(sp.gameObject, 1f, 0.3f);
 		});

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +35,62 @@ public class PlayPiecesTests
 			f.fixedUpdate();
 		}
 		return seen;
+	}
+
+	/// <summary>Runs a job's input file on the play scene and gives what it printed.</summary>
+	static string Job (string file)
+	{
+		string d = System.AppContext.BaseDirectory;
+		while (!Directory.Exists(Path.Combine(d, "host", "input"))) d = Path.GetDirectoryName(d);
+		var log = new StringWriter();
+		System.IO.TextWriter was = System.Console.Out;
+		System.Console.SetOut(log);
+		try { TestHost.Start("CartesianPlanetController").RunFile(Path.Combine(d, "host", "input", file)); }
+		finally { System.Console.SetOut(was); }
+		return log.ToString();
+	}
+
+	static T C<T> (string name) where T : Component { return Runner.Find(name).GetComponent<T>(); }
+
+	[Fact]
+	public void EveryKindOfKillerEndsTheRunAndTheFlashResetsTheLevel ()
+	{
+		string log = Job("death.txt");
+		var ids = log.Split('\n').Where(l => l.Contains("onDie_Level1")).Select(l => int.Parse(l.Split("killerId=")[1].Split('}')[0])).ToList();
+		Assert.Equal(10, ids.Count);
+		foreach (string k in new[] { "CartesianKillerRegion", "CartesianThorns", "CartesianEnemyBlock", "CartesianEnemySmasher", "CartesianEnemyFollower" })
+			Assert.Contains(C<CartesianKiller>(k).id, ids);
+		Assert.Contains("show CartesianFruit0\nCartesianFruit0 active=False", log);
+		Assert.True(Runner.Find("CartesianFruit0").activeSelf);
+		Assert.Equal(Runner.Find("StartPoint").transform.position.x, Runner.Find("CartesianChar").transform.position.x, 3);
+		Assert.True(Runner.Find("SkipLevelHint").activeSelf);
+	}
+
+	[Fact]
+	public void MovingPiecesCarryLaunchAndMoveTheLimits ()
+	{
+		string log = Job("moving-pieces.txt");
+		Assert.Contains("show PingPong\nPingPong active=True position=(72.8", log);
+		Assert.Contains("show CartesianChar\nCartesianChar active=True position=(72.5, 5.1", log);
+		Assert.Contains("show CartesianChar\nCartesianChar active=True position=(64.5, 5.4", log);
+		Assert.Contains("state=JUMPING", log);
+		Assert.Equal(CartesianPathFollower.State.IDLE, C<CartesianPathFollower>("Lift").state);
+		Assert.NotEqual(Shaker.State.IDLE, C<Shaker>("ShakeSmasher").state);
+		Assert.Equal(Runner.Find("LimiterPointerMIN").transform.position.y, Runner.Find("MinLimiter").transform.position.y, 3);
+		Assert.True(Runner.Find("CartesianOrbiter").transform.position.x < 56f);
+	}
+
+	[Fact]
+	public void PauseStopsTheWorldAndItsButtonsResumeReplayAndGoOn ()
+	{
+		string log = Job("pause-menu.txt");
+		string[] parts = log.Split("> show CartesianEnemyFollower");
+		Assert.Equal(parts[1].Split('\n')[1].Split(" layer")[0], parts[2].Split('\n')[1].Split(" layer")[0]);
+		Assert.Contains("state=PAUSE", log);
+		Assert.Contains("text=LEVEL 1", log);
+		Assert.Contains("state=PLAYING", parts[2]);
+		Assert.Contains("currentLevelIdx=1", log);
+		Assert.Contains("'Bridge'", log);
 	}
 
 	[Fact]
