@@ -108,7 +108,7 @@ public class Runner
 		Engine.Frame();
 	}
 
-	/// <summary>Touches and clicks an object where the camera that shows its layer sees it.</summary>
+	/// <summary>Touches and clicks an object at once, where the camera that shows its layer sees it: one press.</summary>
 	public static void Tap (string name)
 	{
 		GameObject go = Find(name);
@@ -118,8 +118,13 @@ public class Runner
 			.Where(k => k != null && k.enabled && (k.cullingMask & (1 << go.layer)) != 0)
 			.OrderByDescending(k => k.depth).FirstOrDefault() ?? Camera.main;
 		Vector3 screen = cam.WorldToScreenPoint(world);
-		Touch(screen);
-		Click(screen);
+		Input.mousePosition = screen;
+		Input.SetMouseButton(true);
+		Input.AddTouch(new UnityEngine.Touch { fingerId = 0, position = screen, phase = TouchPhase.Began });
+		Engine.Frame();
+		Input.SetMouseButton(false);
+		Input.AddTouch(new UnityEngine.Touch { fingerId = 0, position = screen, phase = TouchPhase.Ended });
+		Engine.Frame();
 	}
 
 	/// <summary>An object by name or path, active or not.</summary>

@@ -45,7 +45,7 @@ public class MenuTests
 
 		runner.Execute("tap Level14");
 		Assert.Equal("AdventureMenu", Engine.loadedLevelName);
-		runner.RunScript("swipe 700 300 300 300 10\nwait 30");
+		runner.RunScript("wait 2\nswipe 700 300 300 300 10\nwait 30");
 		Assert.Equal(-60f, MenuX(), 3);
 		Assert.Equal("DotOn", Mat("PageDots/Dot2"));
 		Assert.Equal("DotOff", Mat("PageDots/Dot1"));
