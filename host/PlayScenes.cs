@@ -92,7 +92,7 @@ public static class PlayScenes
 		var ch = E<CartesianElementChar>("CartesianChar", r, 0f, 0f, c => {
 			c.gameObject.layer = LayerMask.NameToLayer("Character");
 			Build.Add<Rigidbody>(c.gameObject);
-			Build.Add<CapsuleCollider>(c.gameObject, k => { k.radius = CartesianElementChar.COLLIDER_RADIUS; k.height = 1f; });
+			Build.Add<CapsuleCollider>(c.gameObject, k => { k.radius = CartesianElementChar.COLLIDER_RADIUS; k.height = 1f; k.isTrigger = true; });
 			c.animationRoot = Build.Obj("AnimationRoot", c.transform);
 			Animation anim = Build.Add<Animation>(c.animationRoot);
 			foreach (string clip in new[] { "run", "jump", "sing", "fall", "land" }) anim.AddClip(clip, 0.5f);

@@ -34,6 +34,7 @@ public static class Program
 		LayerMask.layers["Colliders"] = 8;
 		LayerMask.layers["Character"] = 9;
 		LayerMask.layers["GUI"] = 10;
+		Physics.IgnoreLayerCollision(8, 8);
 		PlayScenes.Register();
 		MenuScenes.Register();
 		ToyScenes.Register();

@@ -90,7 +90,7 @@ public class PlayPiecesTests
 		Assert.Contains("text=LEVEL 1", log);
 		Assert.Contains("state=PLAYING", parts[2]);
 		Assert.Contains("currentLevelIdx=1", log);
-		Assert.Contains("'Bridge'", log);
+		Assert.Equal("AdventureMenu", AutoBridgeScene.sceneName);
 	}
 
 	[Fact]

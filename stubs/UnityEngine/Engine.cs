@@ -63,6 +63,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Physics.Reset();
+			Random.InitState(0);
 		}
 
 		internal static void Register (GameObject go) { if (go.inScene) objects.Add(go); }

@@ -125,8 +125,18 @@ namespace UnityEngine
 	public static class Physics
 	{
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
 
-		internal static void Reset () { touching.Clear(); }
+		internal static void Reset () { touching.Clear(); ignored.Clear(); }
+
+		/// <summary>The layer collision matrix: pairs of layers whose colliders neither collide nor trigger.</summary>
+		public static void IgnoreLayerCollision (int layer1, int layer2, bool ignore = true)
+		{
+			if (ignore) { ignored.Add((layer1, layer2)); ignored.Add((layer2, layer1)); }
+			else { ignored.Remove((layer1, layer2)); ignored.Remove((layer2, layer1)); }
+		}
+
+		static bool Collide (Collider a, Collider b) { return !ignored.Contains((a.gameObject.layer, b.gameObject.layer)); }
 
 		static List<Collider> LiveColliders ()
 		{
@@ -151,14 +161,14 @@ namespace UnityEngine
 			foreach (Collider a in all) {
 				Rigidbody rb = a.attachedRigidbody;
 				if (rb == null || rb.isKinematic || a.isTrigger) continue;
-				foreach (Collider b in all) if (b.attachedRigidbody == null && !b.isTrigger && b.gameObject != a.gameObject && Overlap(a.bounds, b.bounds)) Separate(rb, a.bounds, b.bounds);
+				foreach (Collider b in all) if (b.attachedRigidbody == null && !b.isTrigger && b.gameObject != a.gameObject && Collide(a, b) && Overlap(a.bounds, b.bounds)) Separate(rb, a.bounds, b.bounds);
 			}
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (Collider a in all) {
 				if (a.attachedRigidbody == null) continue;
 				Bounds ab = a.bounds;
 				foreach (Collider b in all) {
-					if (a == b || a.gameObject == b.gameObject) continue;
+					if (a == b || a.gameObject == b.gameObject || !Collide(a, b)) continue;
 					if (b.attachedRigidbody != null && now.Contains((b, a))) continue;
 					if (Overlap(ab, b.bounds)) now.Add((a, b));
 				}
