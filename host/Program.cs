@@ -20,7 +20,7 @@ public static class Program
 		var runner = new Runner();
 		runner.Load(scene);
 		if (args.Length > 1) runner.RunFile(args[1]);
-		else runner.Execute("wait 120");
+		else runner.Execute("wait 180");
 		return 0;
 	}
 
