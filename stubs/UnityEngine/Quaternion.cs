@@ -110,20 +110,6 @@ namespace UnityEngine
 			return LookRotation(forward, Vector3.up);
 		}
 
-		/// Shortest rotation that turns direction from into direction to.
-		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
-		{
-			Vector3 f = from.normalized, t = to.normalized;
-			float d = Vector3.Dot(f, t);
-			if (d < -0.999999f) {
-				// Opposite directions: half a turn about any axis at right angles to from.
-				Vector3 axis = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f);
-				return AngleAxis(180f, axis);
-			}
-			Vector3 c = Vector3.Cross(f, t);
-			return normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
-		}
-
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = Dot(q, q);
