@@ -98,8 +98,12 @@ namespace UnityEngine
 
 		internal static void OnActivated (GameObject go)
 		{
-			if (!go.inScene || deferAwake) return;
-			foreach (Component c in go.components.ToArray()) if (c is Behaviour b && !b.awoken) Awake(b);
+			if (!go.inScene) return;
+			foreach (Component c in go.components.ToArray()) {
+				if (!(c is Behaviour b) || b.awoken) continue;
+				if (!deferAwake) Awake(b);
+				else if (!pendingAwake.Contains(b)) pendingAwake.Add(b);
+			}
 		}
 
 		internal static void OnDeactivated (GameObject go) { }

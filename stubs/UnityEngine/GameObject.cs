@@ -43,10 +43,15 @@ namespace UnityEngine
 			else Engine.OnDeactivated(this);
 		}
 
+		/// <summary>Sets the whole tree first, then wakes what needs it, so an Awake sees its children active.</summary>
 		public void SetActiveRecursively (bool state)
 		{
+			bool was = Engine.deferAwake;
+			Engine.deferAwake = true;
 			SetActive(state);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(state);
+			Engine.deferAwake = was;
+			if (!was) Engine.RunPendingAwakes();
 		}
 
 		internal Component AddComponentRaw (Type type)
