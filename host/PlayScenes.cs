@@ -172,7 +172,7 @@ public static class PlayScenes
 
 	/// <summary>
 	/// One level: a ring of ground tiles with a raised step, the start point at tile start, fruits
-	/// every ten tiles to its left, the ship past them; then play-B's pieces.
+	/// every ten tiles to its left, the ship past them; then the level's pieces (PlayPieces).
 	/// </summary>
 	static void Level (int idx, int fruits, int required, int start)
 	{
