@@ -50,12 +50,12 @@ public static class Build
 		return Add<AudioSource>(go, s => { s.clip = Clip(clip, length); s.loop = loop; });
 	}
 
-	/// <summary>An orthographic camera, tagged MainCamera when it is the main one.</summary>
+	/// <summary>A camera, tagged MainCamera when it is the main one.</summary>
 	public static Camera Camera (string name, float size, bool main = true, float z = -10f, Transform parent = null)
 	{
 		GameObject go = Obj(name, parent, 0f, 0f, z);
 		if (main) go.tag = "MainCamera";
-		return Add<Camera>(go, c => { c.orthographic = true; c.orthographicSize = size; });
+		return Add<Camera>(go, c => c.orthographicSize = size);
 	}
 
 	public static GameObject Prefab (string path, string name, Action<GameObject> build)

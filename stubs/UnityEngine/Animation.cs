@@ -9,7 +9,6 @@ namespace UnityEngine
 		public string name;
 		public float time;
 		public float length;
-		public float speed = 1f;
 		public bool enabled;
 		public bool loop;
 	}
@@ -46,10 +45,6 @@ namespace UnityEngine
 
 		public AnimationState this[string name] { get { return States().TryGetValue(name, out AnimationState s) ? s : null; } }
 
-		public bool isPlaying { get { return playing != null; } }
-
-		public bool Play () { return clipNames.Length > 0 && Play(clipNames[0]); }
-
 		public bool Play (string name)
 		{
 			AnimationState s = this[name];
@@ -67,20 +62,13 @@ namespace UnityEngine
 			playing = null;
 		}
 
-		public void Stop (string name)
-		{
-			AnimationState s = this[name];
-			if (s != null) { s.enabled = false; s.time = 0f; }
-			if (playing == name) playing = null;
-		}
-
 		internal static void AdvanceAll (float dt)
 		{
 			foreach (Animation a in all.ToArray()) {
 				if (a.destroyed) { all.Remove(a); continue; }
 				if (a.playing == null || !a.enabled || !a.gameObject.activeSelf) continue;
 				AnimationState s = a.states[a.playing];
-				s.time += dt * s.speed;
+				s.time += dt;
 				if (s.time < s.length) continue;
 				if (s.loop) s.time %= Math.Max(s.length, 1e-6f);
 				else { s.time = s.length; s.enabled = false; a.playing = null; }

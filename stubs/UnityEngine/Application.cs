@@ -9,7 +9,6 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name) { Engine.LoadNow(name, false); }
 		public static AsyncOperation LoadLevelAsync (string name) { Engine.RequestLoad(name, false); return new AsyncOperation(); }
-		public static void LoadLevelAdditive (string name) { Engine.LoadNow(name, true); }
 		public static AsyncOperation LoadLevelAdditiveAsync (string name) { Engine.RequestLoad(name, true); return new AsyncOperation(); }
 
 		public static void OpenURL (string url) { System.Console.WriteLine("[OpenURL] " + url); }

@@ -1,17 +1,12 @@
-// Stand-in for UnityEngine.Camera: orthographic or perspective mapping between the screen and the world, honouring the camera's position and roll.
+// Stand-in for UnityEngine.Camera: orthographic mapping between the screen and the world, honouring the camera's position and roll.
 using System;
 
 namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float depth;
-		public Color backgroundColor = Color.black;
 		/// <summary>Layers this camera shows, as a bit mask.</summary>
 		public int cullingMask = -1;
 		float aspectValue = -1f;
@@ -38,27 +33,19 @@ namespace UnityEngine
 
 		public static Camera mainCamera { get { return main; } }
 
-		/// <summary>Screen point to the offset from the camera in its own axes, at the given depth.</summary>
-		Vector3 ViewOffset (Vector3 p, float z)
+		/// <summary>The screen point p, p.z in front of the camera, in the world.</summary>
+		public Vector3 ScreenToWorldPoint (Vector3 p)
 		{
 			float nx = p.x / Screen.width - 0.5f, ny = p.y / Screen.height - 0.5f;
-			float halfH = orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
-			return new Vector3(nx * 2f * halfH * aspect, ny * 2f * halfH, z);
+			return transform.position + transform.rotation * new Vector3(nx * 2f * orthographicSize * aspect, ny * 2f * orthographicSize, p.z);
 		}
-
-		public Vector3 ScreenToWorldPoint (Vector3 p) { return transform.position + transform.rotation * ViewOffset(p, p.z); }
 
 		public Vector3 WorldToScreenPoint (Vector3 w)
 		{
 			Vector3 local = Quaternion.Inverse(transform.rotation) * (w - transform.position);
-			float halfH = orthographic ? orthographicSize : local.z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
-			return new Vector3((local.x / (2f * halfH * aspect) + 0.5f) * Screen.width, (local.y / (2f * halfH) + 0.5f) * Screen.height, local.z);
+			return new Vector3((local.x / (2f * orthographicSize * aspect) + 0.5f) * Screen.width, (local.y / (2f * orthographicSize) + 0.5f) * Screen.height, local.z);
 		}
 
-		public Ray ScreenPointToRay (Vector3 p)
-		{
-			if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), transform.forward);
-			return new Ray(transform.position, transform.rotation * ViewOffset(p, 1f));
-		}
+		public Ray ScreenPointToRay (Vector3 p) { return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), transform.forward); }
 	}
 }

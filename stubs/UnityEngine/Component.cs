@@ -24,9 +24,7 @@ namespace UnityEngine
 
 		public Component GetComponent (Type type) { return attachedTo.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return attachedTo.GetComponent<T>(); }
-		public Component GetComponent (string type) { return attachedTo.GetComponent(type); }
 		public T[] GetComponents<T> () where T : Component { return attachedTo.GetComponents<T>(); }
-		public Component[] GetComponents (Type type) { return attachedTo.GetComponents(type); }
 		public T GetComponentInChildren<T> () where T : Component { return attachedTo.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T> () where T : Component { return attachedTo.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive) where T : Component { return attachedTo.GetComponentsInChildren<T>(includeInactive); }
@@ -47,6 +45,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void print (object message) { Debug.Log(message); }
+
 	}
 }

@@ -4,15 +4,11 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log (object message) { Print("", message); }
-		public static void LogWarning (object message) { Print("WARNING ", message); }
 		public static void LogError (object message) { Print("ERROR ", message); }
 
 		static void Print (string kind, object message)
 		{
 			System.Console.WriteLine("[" + Time.time.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "] " + kind + message);
 		}
-
-		public static void DrawLine (Vector3 start, Vector3 end) { }
-		public static void DrawLine (Vector3 start, Vector3 end, Color color) { }
 	}
 }

@@ -106,8 +106,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void OnDeactivated (GameObject go) { }
-
 		static void Awake (Behaviour b)
 		{
 			if (b.awoken) return;

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class GUIStyle
 	{
-		public string name = "";
 	}
 
 	public static class GUI
@@ -17,9 +16,7 @@ namespace UnityEngine
 			releasePosition = Input.mousePosition;
 		}
 
-		public static bool Button (Rect position, string text) { return Hit(position); }
 		public static bool Button (Rect position, string text, GUIStyle style) { return Hit(position); }
-		public static bool Button (Rect position, Texture image) { return Hit(position); }
 
 		static bool Hit (Rect r)
 		{
@@ -27,8 +24,6 @@ namespace UnityEngine
 		}
 
 		public static void DrawTexture (Rect position, Texture image) { }
-		public static void Label (Rect position, string text) { }
-		public static void Box (Rect position, string text) { }
 	}
 
 	public static class Gizmos
@@ -36,14 +31,6 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static void DrawLine (Vector3 from, Vector3 to) { }
 		public static void DrawCube (Vector3 center, Vector3 size) { }
-		public static void DrawWireCube (Vector3 center, Vector3 size) { }
 		public static void DrawSphere (Vector3 center, float radius) { }
-		public static void DrawWireSphere (Vector3 center, float radius) { }
-	}
-
-	public class GUITexture : Behaviour
-	{
-		public Texture texture;
-		public Color color = Color.gray;
 	}
 }

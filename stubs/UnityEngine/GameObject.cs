@@ -28,7 +28,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return activeSelfValue; } }
-		public bool activeInHierarchy { get { return activeSelfValue && !destroyed; } }
 
 		public bool active {
 			get { return activeSelfValue; }
@@ -40,7 +39,6 @@ namespace UnityEngine
 			if (activeSelfValue == value) return;
 			activeSelfValue = value;
 			if (value) Engine.OnActivated(this);
-			else Engine.OnDeactivated(this);
 		}
 
 		/// <summary>Sets the whole tree first, then wakes what needs it, so an Awake sees its children active.</summary>
@@ -79,23 +77,10 @@ namespace UnityEngine
 
 		public T GetComponent<T> () where T : Component { return (T)GetComponent(typeof(T)); }
 
-		public Component GetComponent (string type)
-		{
-			foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-			return null;
-		}
-
 		public T[] GetComponents<T> () where T : Component
 		{
 			var list = new List<T>();
 			foreach (Component c in components) if (!c.destroyed && c is T t) list.Add(t);
-			return list.ToArray();
-		}
-
-		public Component[] GetComponents (Type type)
-		{
-			var list = new List<Component>();
-			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			return list.ToArray();
 		}
 
@@ -143,12 +128,6 @@ namespace UnityEngine
 				}
 				if (match) return go;
 			}
-			return null;
-		}
-
-		public static GameObject FindWithTag (string tag)
-		{
-			foreach (GameObject go in Engine.SceneObjects()) if (go.activeSelfValue && go.tag == tag) return go;
 			return null;
 		}
 

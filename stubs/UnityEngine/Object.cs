@@ -43,8 +43,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static T Instantiate<T> (T original) where T : Object { return (T)Cloner.Clone(original); }
-
 		public static void Destroy (Object obj) { Destroy(obj, 0f); }
 
 		public static void Destroy (Object obj, float t)
@@ -54,7 +52,6 @@ namespace UnityEngine
 		}
 
 		public static void DestroyObject (Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject (Object obj, float t) { Destroy(obj, t); }
 
 		public static void DestroyImmediate (Object obj) { Engine.DestroyNow(obj); }
 

@@ -52,14 +52,6 @@ namespace UnityEngine
 		internal override Vector3 LocalSize () { return size; }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		internal override Vector3 LocalCenter () { return center; }
-		internal override Vector3 LocalSize () { return Vector3.one * radius * 2f; }
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public Vector3 center;
@@ -81,26 +73,18 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1f;
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public struct LayerMask
@@ -111,12 +95,6 @@ namespace UnityEngine
 		public int value;
 
 		public static int NameToLayer (string name) { return layers.TryGetValue(name, out int l) ? l : -1; }
-
-		public static string LayerToName (int layer)
-		{
-			foreach (var pair in layers) if (pair.Value == layer) return pair.Key;
-			return "";
-		}
 
 		public static implicit operator int (LayerMask mask) { return mask.value; }
 		public static implicit operator LayerMask (int value) { return new LayerMask { value = value }; }
@@ -232,13 +210,6 @@ namespace UnityEngine
 				}
 			}
 			return found;
-		}
-
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, -1); }
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, -1); }
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
-		{
-			return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
 		}
 	}
 }

@@ -70,8 +70,6 @@ namespace UnityEngine
 			set { shared = instance = value; }
 		}
 
-		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -87,8 +85,6 @@ namespace UnityEngine
 		public Vector2[] uv = new Vector2[0];
 		public Vector2[] uv1 = new Vector2[0];
 		public int[] triangles = new int[0];
-		public Vector3[] normals = new Vector3[0];
-		public Color[] colors = new Color[0];
 
 		public void Clear ()
 		{
@@ -96,12 +92,7 @@ namespace UnityEngine
 			uv = new Vector2[0];
 			uv1 = new Vector2[0];
 			triangles = new int[0];
-			normals = new Vector3[0];
-			colors = new Color[0];
 		}
-
-		public void RecalculateNormals () { normals = new Vector3[vertices.Length]; }
-		public void RecalculateBounds () { }
 	}
 
 	public class MeshFilter : Component
@@ -140,12 +131,5 @@ namespace UnityEngine
 		public int playCount;
 		public void Play () { isPlaying = true; playCount++; }
 		public void Stop () { isPlaying = false; }
-		public void Clear () { }
-		public void Emit (int count) { playCount++; }
-	}
-
-	public class Light : Behaviour
-	{
-		public Color color = Color.white;
 	}
 }

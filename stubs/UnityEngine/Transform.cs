@@ -32,7 +32,6 @@ namespace UnityEngine
 
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int index) { return children[index]; }
 		public IEnumerator GetEnumerator () { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 position {
@@ -73,7 +72,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public void Rotate (Vector3 eulers) { Rotate(eulers, Space.Self); }
 
@@ -93,9 +91,6 @@ namespace UnityEngine
 			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
 		}
 
-		public void Translate (float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-
-		public void LookAt (Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 
 		public Transform Find (string name)
 		{
