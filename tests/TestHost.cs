@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,9 @@ public static class TestHost
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid() + ".txt");
 		PlayerPrefs.Reload();
 		Program.Setup();
+		// The level an earlier test asked the play scene for would carry over: start as a fresh program does.
+		typeof(PlanetGameController).GetField("isLoadByName", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		typeof(PlanetGameController).GetField("startingLevelIdx", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 		var runner = new Runner();
 		if (scene != null) runner.Load(scene);
 		return runner;
