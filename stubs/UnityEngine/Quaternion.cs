@@ -73,43 +73,6 @@ namespace UnityEngine
 			return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
 		}
 
-		/// Rotation whose forward (z) is the given direction and whose up is as close to upwards as possible.
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-		{
-			Vector3 f = forward.normalized;
-			if (f == Vector3.zero)
-				return identity;
-			Vector3 r = Vector3.Cross(upwards, f).normalized;
-			if (r == Vector3.zero)
-				r = Vector3.Cross(Math.Abs(f.x) < 0.9f ? Vector3.right : Vector3.up, f).normalized;
-			Vector3 u = Vector3.Cross(f, r);
-			// Columns of the rotation matrix are r, u, f.
-			double m00 = r.x, m01 = u.x, m02 = f.x;
-			double m10 = r.y, m11 = u.y, m12 = f.y;
-			double m20 = r.z, m21 = u.z, m22 = f.z;
-			double trace = m00 + m11 + m22;
-			double qx, qy, qz, qw;
-			if (trace > 0) {
-				double s = Math.Sqrt(trace + 1.0) * 2;
-				qw = 0.25 * s; qx = (m21 - m12) / s; qy = (m02 - m20) / s; qz = (m10 - m01) / s;
-			} else if (m00 > m11 && m00 > m22) {
-				double s = Math.Sqrt(1.0 + m00 - m11 - m22) * 2;
-				qw = (m21 - m12) / s; qx = 0.25 * s; qy = (m01 + m10) / s; qz = (m02 + m20) / s;
-			} else if (m11 > m22) {
-				double s = Math.Sqrt(1.0 + m11 - m00 - m22) * 2;
-				qw = (m02 - m20) / s; qx = (m01 + m10) / s; qy = 0.25 * s; qz = (m12 + m21) / s;
-			} else {
-				double s = Math.Sqrt(1.0 + m22 - m00 - m11) * 2;
-				qw = (m10 - m01) / s; qx = (m02 + m20) / s; qy = (m12 + m21) / s; qz = 0.25 * s;
-			}
-			return new Quaternion((float)qx, (float)qy, (float)qz, (float)qw);
-		}
-
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
-		}
-
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = Dot(q, q);
@@ -136,23 +99,6 @@ namespace UnityEngine
 			if (Dot(a, b) < 0f)
 				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 			return normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			double cos = Dot(a, b);
-			if (cos < 0) {
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				cos = -cos;
-			}
-			if (cos > 0.9995)
-				return Lerp(a, b, t);
-			double theta = Math.Acos(cos);
-			double sin = Math.Sin(theta);
-			float wa = (float)(Math.Sin((1 - t) * theta) / sin);
-			float wb = (float)(Math.Sin(t * theta) / sin);
-			return normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
 		}
 
 		static Quaternion normalize(Quaternion q)

@@ -42,16 +42,5 @@ namespace UnityEngine
 				return (int)(min - s_Rng.NextInt64((long)min - max));
 			return min;
 		}
-
-		/// A point inside the circle of radius 1, evenly spread.
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				double angle = s_Rng.NextDouble() * 2.0 * System.Math.PI;
-				float r = (float)System.Math.Sqrt(value);
-				return new Vector2(r * (float)System.Math.Cos(angle), r * (float)System.Math.Sin(angle));
-			}
-		}
 	}
 }
