@@ -16,12 +16,6 @@ public abstract class Touchable : ActionTrigger
 	}
 	public State state;
 
-	/// <summary>
-	/// Camera the press is tested with; when not set, the GUI camera for objects on the GUI layer
-	/// in the play scene, else the main camera.
-	/// </summary>
-	public Camera touchCamera;
-
 	void Update()
 	{
 		switch(state)
@@ -88,11 +82,11 @@ public abstract class Touchable : ActionTrigger
 		return collider.Raycast(ray, out hit, RAY_CAST_DISTANCE);
 	}
 
+	/// <summary>
+	/// The GUI camera for objects on the GUI layer in the play scene, else the main camera.
+	/// </summary>
 	private Camera getCamera()
 	{
-		if(touchCamera != null){
-			return touchCamera;
-		}
 		if(gameObject.layer == LayerMask.NameToLayer("GUI") && PlanetGameController.Instance != null && PlanetGameController.Instance.GUICamera != null){
 			return PlanetGameController.Instance.GUICamera;
 		}
