@@ -69,15 +69,6 @@ public static class PlayPieces
 		Transform p = cartesianPlanet;
 		CartesianElementStartPoint start = p.GetComponentInChildren<CartesianElementStartPoint>();
 		float s = start != null ? start.transform.localPosition.x : 3f, g = Ground(p, s);
-		PlanetGameController game = PlanetGameController.Instance;
-		if (game != null && game.prefabController != null && game.prefabController.cartesianCloudPrefab == null)
-			game.prefabController.cartesianCloudPrefab = cloud;
-		if (game != null && game.pauseMenu != null && game.pauseMenu.GetComponentsInChildren<ActionLoadScene>(true).Length == 0) {
-			GameObject back = Build.Obj("PauseBackToMenu", game.pauseMenu.transform, 0f, -0.5f);
-			Build.Add<ActionLoadScene>(back, a => a.levelName = "AdventureMenu");
-			Build.Add<GUIMenuButton>(back, b => b.kGUIRect = Build.Add<KGUI>(back, k => { k.width = 160; k.height = 80; k.Y = -20; }));
-			game.pauseMenu.link();
-		}
 		int layout = level % 3;
 		if (layout != 1) Killers(p, layout == 0 ? s : s + 12.4f, g);
 		if (layout != 0) Movers(p, s, g, layout == 1);
@@ -152,8 +143,6 @@ public static class PlayPieces
 			var pointer = E<CartesianCameraLimiterPointer>("LimiterPointer" + t, p, -CartesianCameraLimiter.X_MARGIN, t == CartesianCameraLimiter.Type.MIN ? g - 3f : g + 6f);
 			E<ActionSetCartesianLimiter>("Set" + t + "Limiter", p, 0f, 0f, l => { l.type = t; l.cartesianCameraLimiterPointer = pointer; });
 		}
-		if (PlanetGameController.Instance != null && PlanetGameController.Instance.GetComponentsInChildren<PolarParallax>(true).Length == 0)
-			E<PolarParallax>("PolarParallax", PlanetGameController.Instance.transform, 0f, 0f, x => x.distance = 0.5f);
 	}
 
 	public static CartesianPathFollower Follower (string name, Transform p, CartesianPathFollower.MovementType type,

@@ -107,6 +107,7 @@ public static class PlayScenes
 		game.polarFollower = E<PolarFollower>("PolarFollower", r, 0f, 0f, f => f.cartesianElement = game.cartesianFollower);
 		game.fruitController = E<FruitController>("FruitController", r);
 		game.prefabContainer = E<PrefabContainer>("PrefabContainer", r);
+		E<PolarParallax>("PolarParallax", r, 0f, 0f, x => x.distance = 0.5f);
 		game.prefabController = E<PrefabController>("PrefabController", r, 0f, 0f, p => {
 			p.polarFruitPrefab = polarFruit; p.polarShipPrefab = polarShip; p.polarPlatformPrefab = polarStructure;
 			p.polarCloudPrefab = polarCloud; p.cartesianCloudPrefab = PlayPieces.cloud;
@@ -154,6 +155,7 @@ public static class PlayScenes
 			m.currentLevel = Build.Add<TextMesh>(Gui("PauseLevelText", m.transform, 0f, 0.5f));
 			m.nextLevelButton = MenuButton<ActionLoadNextLevel>("PauseNextLevel", m.transform, 20, 20);
 			MenuButton<ActionResumeGame>("Resume", m.transform, 0, 0);
+			MenuButton<ActionLoadScene>("PauseBackToMenu", m.transform, 0, -20).GetComponent<ActionLoadScene>().levelName = "AdventureMenu";
 		});
 		game.pauseMenu = pause;
 		game.fadeMenu = E<FadeMenu>("PauseFade", gui, 0f, 0f, f => { f.plane = Gui("PauseFadePlane", f.transform); f.guiMenu = pause; });
