@@ -99,8 +99,8 @@ public static class MenuScenes
 
 		GameObject fxs = Build.Obj("AudioFXController");
 		var controller = Build.Add<AudioFXController>(fxs);
-		AudioFX jump = Build.Add<AudioFX>(Build.Obj("Jump", fxs.transform), a => Build.Sound(a.gameObject, "Jump", 0.5f));
-		AudioFX fruit = Build.Add<AudioFX>(Build.Obj("Fruit", fxs.transform), a => Build.Sound(a.gameObject, "Fruit", 0.5f));
+		AudioFX jump = Build.Add<AudioFX>(Build.Obj("Jump", fxs.transform), a => a.fx = Build.Sound(a.gameObject, "Jump", 0.5f));
+		AudioFX fruit = Build.Add<AudioFX>(Build.Obj("Fruit", fxs.transform), a => a.fx = Build.Sound(a.gameObject, "Fruit", 0.5f));
 		foreach (AudioFX a in new[] { jump, fruit })
 			Build.Add<ActionPlayAudioFX>(Button<GUIButtonSimple>("Play" + a.name, a == jump ? -6f : 0f, 4f), p => { p.audioFXController = controller; p.audioFXName = a.name; });
 		GameObject light = Build.Obj("JumpLight", null, -6f, 0f);

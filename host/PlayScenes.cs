@@ -158,7 +158,7 @@ public static class PlayScenes
 			MenuButton<ActionLoadScene>("PauseBackToMenu", m.transform, 0, -20).GetComponent<ActionLoadScene>().levelName = "AdventureMenu";
 		});
 		game.pauseMenu = pause;
-		game.fadeMenu = E<FadeMenu>("PauseFade", gui, 0f, 0f, f => { f.plane = Gui("PauseFadePlane", f.transform); f.guiMenu = pause; });
+		game.fadeMenu = E<FadeMenu>("PauseFade", gui, 0f, 0f, f => f.plane = Gui("PauseFadePlane", f.transform));
 		GUIMenuVictoryScreen victory = E<GUIMenuVictoryScreen>("VictoryScreen", gui, 0f, 0f, v => {
 			v.background = Gui("VictoryBackground", v.transform);
 			v.victoryText = Build.Add<TextMesh>(Gui("VictoryText", v.transform, 0f, 0.5f));
@@ -170,6 +170,17 @@ public static class PlayScenes
 		});
 		game.victoryScreen = victory;
 		victory.gameObject.SetActiveRecursively(false);
+	}
+
+	/// <summary>The round view of a flat planet, with its tile map and the sky, disc and core it builds.</summary>
+	public static PolarPlanet Round (string name, Transform parent, CartesianPlanet cp, float y = 0f)
+	{
+		var pp = E<PolarPlanet>(name, parent, 0f, y, x => x.cartesianPlanet = cp);
+		cp.tileMap = Build.Add<TileMap>(pp.gameObject, t => { t.cartesianPlanet = cp; t.tileController = Build.Add<TileController>(pp.gameObject); });
+		pp.skyObj = Build.Renderer(Build.Obj("Sky", pp.transform)).gameObject;
+		pp.discObj = Build.Renderer(Build.Obj("Disc", pp.transform)).gameObject;
+		pp.core = Build.Renderer(Build.Obj("Core", pp.transform)).gameObject;
+		return pp;
 	}
 
 	/// <summary>
@@ -202,11 +213,7 @@ public static class PlayScenes
 		cp.cartesianConstrainer.maxCartesianCameraLimiter = max;
 		PlayPieces.AddTo(p, idx);
 
-		var pp = E<PolarPlanet>("PolarPlanet", world.transform, 0f, 0f, x => x.cartesianPlanet = cp);
-		cp.tileMap = Build.Add<TileMap>(pp.gameObject, t => t.cartesianPlanet = cp);
-		pp.skyObj = Build.Renderer(Build.Obj("Sky", pp.transform)).gameObject;
-		pp.discObj = Build.Renderer(Build.Obj("Disc", pp.transform)).gameObject;
-		pp.core = Build.Renderer(Build.Obj("Core", pp.transform)).gameObject;
+		PolarPlanet pp = Round("PolarPlanet", world.transform, cp);
 		E<WorldColorContainer>("WorldColorContainer", world.transform, 0f, 0f, c => {
 			c.skyColors = new[] { Color.cyan, Color.blue, Color.white };
 			c.planetColors = new[] { Color.green, Color.red, Color.grey, Color.yellow, Color.white };

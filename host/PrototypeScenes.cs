@@ -37,7 +37,7 @@ public static class PrototypeScenes
 		Camera gui = Build.Camera("GUICamera", 1f, false);
 		GameObject world = Build.Obj("World");
 		WorldController wc = Build.Add<WorldController>(world, w => w.cartesianPlanet = Build.Add<CartesianPlanet>(Build.Obj("Flat", world.transform)));
-		wc.polarPlanet = Build.Add<PolarPlanet>(Build.Obj("Round", world.transform, 0f, -50f), p => p.cartesianPlanet = wc.cartesianPlanet);
+		wc.polarPlanet = PlayScenes.Round("Round", world.transform, wc.cartesianPlanet, -50f);
 		Build.Add<LookAt>(cam.gameObject, l => l.target = Build.Obj("Top", null, 0f, 5f));
 
 		GameObject box = Shape("Box", 2f, 2f);

@@ -25,8 +25,7 @@ public static class ToyScenes
 		GameObject go = Build.Obj("Sounds");
 		foreach (string n in names) {
 			GameObject fx = Build.Obj(n, go.transform);
-			Build.Sound(fx, n, n == "AudioFX_Drums" ? 2f : 1f, n.StartsWith("Beat_"));
-			Build.Add<AudioFX>(fx);
+			Build.Add<AudioFX>(fx, a => a.fx = Build.Sound(fx, n, n == "AudioFX_Drums" ? 2f : 1f, n.StartsWith("Beat_")));
 		}
 		return Build.Add<AudioFXController>(go);
 	}

@@ -10,14 +10,6 @@ public class AudioFX : MonoBehaviour
 	private bool isWaiting;
 	private float currentDelay;
 
-	void Awake()
-	{
-		// Falls back to the AudioSource on this object when none is assigned.
-		if(fx == null){
-			fx = audio;
-		}
-	}
-
 	void Update()
 	{
 		if(!isWaiting){

@@ -2,26 +2,16 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// In-game message console: keeps the last MAX_MESSAGES messages, shows them in this object's
-/// GUIText when it has one, and writes each to the log. Created on first use when the scene has
-/// none.
+/// In-game message console: keeps the messages, shows them in this object's GUIText and writes
+/// each to the log.
 /// </summary>
 public class Console : MonoBehaviour
 {
-	public const int MAX_MESSAGES = 20;
-
 	private static Console singleton;
 
 	public static Console Instance
 	{
-		get
-		{
-			if(singleton == null){
-				GameObject go = new GameObject("Console");
-				singleton = go.AddComponent<Console>();
-			}
-			return singleton;
-		}
+		get { return singleton; }
 	}
 
 	public List<string> messages = new List<string>();
@@ -34,12 +24,7 @@ public class Console : MonoBehaviour
 	public void Log(string msg)
 	{
 		messages.Add(msg);
-		if(messages.Count > MAX_MESSAGES){
-			messages.RemoveAt(0);
-		}
 		Debug.Log("Console: " + msg);
-		if(guiText != null){
-			guiText.text = string.Join("\n", messages.ToArray());
-		}
+		guiText.text = string.Join("\n", messages.ToArray());
 	}
 }

@@ -18,7 +18,7 @@ public class FadeFlash : MonoBehaviour
 	public State state;
 
 	/// <summary>
-	/// The plane faded; this object when not set.
+	/// The plane faded.
 	/// </summary>
 	public GameObject plane;
 	public float fadeInTime = 0.3f;
@@ -32,9 +32,6 @@ public class FadeFlash : MonoBehaviour
 
 	void Awake()
 	{
-		if(plane == null){
-			plane = gameObject;
-		}
 		setAlpha(0);
 		state = State.IDLE;
 	}
@@ -88,9 +85,6 @@ public class FadeFlash : MonoBehaviour
 	private void setAlpha(float a)
 	{
 		alpha = Mathf.Clamp01(a);
-		if(plane.renderer == null){
-			return;
-		}
 		Color c = plane.renderer.material.color;
 		c.a = alpha;
 		plane.renderer.material.color = c;

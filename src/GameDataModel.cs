@@ -47,14 +47,8 @@ public class GameDataModel
 		get { return getLevel(PlanetGameController.Instance.currentLevelIdx); }
 	}
 
-	/// <summary>
-	/// Indices outside the 30 levels give a locked level that is not kept.
-	/// </summary>
 	public static GameDataLevelContainer getLevel(int idx)
 	{
-		if(idx < 0 || idx >= levels.Length){
-			return new GameDataLevelContainer();
-		}
 		return levels[idx];
 	}
 
@@ -75,9 +69,6 @@ public class GameDataModel
 	/// </summary>
 	public static void onLevelReached(int idx, float time, int fruits)
 	{
-		if(idx < 0 || idx >= levels.Length){
-			return;
-		}
 		GameDataLevelContainer level = levels[idx];
 		level.isReached = true;
 		level.reachedTime = time;

@@ -8,7 +8,6 @@ public abstract class InputSwitchView : MonoBehaviour
 {
 	public Material onMaterial;
 	public Material offMaterial;
-	public bool isOn;
 
 	void Start()
 	{
@@ -19,17 +18,11 @@ public abstract class InputSwitchView : MonoBehaviour
 
 	public void setOn()
 	{
-		isOn = true;
-		if(renderer != null){
-			renderer.material = onMaterial;
-		}
+		renderer.material = onMaterial;
 	}
 
 	public void setOff()
 	{
-		isOn = false;
-		if(renderer != null){
-			renderer.material = offMaterial;
-		}
+		renderer.material = offMaterial;
 	}
 }

@@ -18,14 +18,8 @@ public class PolarElement : GameElement
 	/// </summary>
 	public float angle { get { return getHeightAngle().y; } }
 
-	/// <summary>
-	/// Without a cartesian element or planet there is nothing to mirror, so it stays where it is.
-	/// </summary>
 	public Vector3 getWorldPosition()
 	{
-		if (cartesianElement == null || polarPlanet == null) {
-			return transform.position;
-		}
 		return polarPlanet.polarToWorld(getHeightAngle());
 	}
 
@@ -34,9 +28,6 @@ public class PolarElement : GameElement
 	/// </summary>
 	private Vector2 getHeightAngle()
 	{
-		if (cartesianElement == null || polarPlanet == null) {
-			return new Vector2(0f, 0f);
-		}
 		return polarPlanet.cartesianPlanet.cartesianToPolar(cartesianElement.transform.position);
 	}
 
@@ -50,9 +41,6 @@ public class PolarElement : GameElement
 	/// </summary>
 	public void orientateAsBillboard()
 	{
-		if (cartesianElement == null || polarPlanet == null) {
-			return;
-		}
 		transform.rotation = Quaternion.Euler(0f, 0f, -angle * Mathf.Rad2Deg);
 	}
 

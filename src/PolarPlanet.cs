@@ -87,13 +87,6 @@ public class PolarPlanet : GameElement
 	private void buildMeshes()
 	{
 		TileMap tileMap = cartesianPlanet.tileMap;
-		if (tileMap == null) {
-			tileMap = cartesianPlanet.gameObject.AddComponent<TileMap>();
-			cartesianPlanet.tileMap = tileMap;
-		}
-		if (tileMap.cartesianPlanet == null) {
-			tileMap.cartesianPlanet = cartesianPlanet;
-		}
 		tileMap.link();
 
 		int cols = cartesianPlanet.cols;
@@ -110,37 +103,22 @@ public class PolarPlanet : GameElement
 			skyMesh.addCoreSkyTile(i);
 		}
 
-		discObj = storeMesh(discObj, "Disc", discMesh);
-		core = storeMesh(core, "Core", coreMesh);
-		skyObj = storeMesh(skyObj, "Sky", skyMesh);
+		storeMesh(discObj, discMesh);
+		storeMesh(core, coreMesh);
+		storeMesh(skyObj, skyMesh);
 	}
 
 	/// <summary>
-	/// TileMesh gives world points; they are stored in the object's own space. A missing object is
-	/// made as a child of the planet.
+	/// TileMesh gives world points; they are stored in the object's own space.
 	/// </summary>
-	private GameObject storeMesh(GameObject obj, string name, TileMesh tileMesh)
+	private void storeMesh(GameObject obj, TileMesh tileMesh)
 	{
-		if (obj == null) {
-			obj = new GameObject(name);
-			obj.transform.parent = transform;
-			obj.transform.localPosition = Vector3.zero;
-		}
-		MeshFilter meshFilter = obj.GetComponent<MeshFilter>();
-		if (meshFilter == null) {
-			meshFilter = obj.AddComponent<MeshFilter>();
-		}
-		if (obj.GetComponent<MeshRenderer>() == null) {
-			obj.AddComponent<MeshRenderer>();
-		}
-
 		for (int k = 0; k < tileMesh.vertices.Length; k++) {
 			tileMesh.vertices[k] = obj.transform.InverseTransformPoint(tileMesh.vertices[k]);
 		}
 
 		Mesh mesh = new Mesh();
 		tileMesh.store(mesh);
-		meshFilter.mesh = mesh;
-		return obj;
+		obj.GetComponent<MeshFilter>().mesh = mesh;
 	}
 }

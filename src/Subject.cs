@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Keeps the observers subscribed to it and calls notify on each of them.
+/// Keeps the observers subscribed to it.
 /// </summary>
 public class Subject : MonoBehaviour
 {
@@ -12,13 +12,6 @@ public class Subject : MonoBehaviour
 	{
 		if(!observers.Contains(o)){
 			observers.Add(o);
-		}
-	}
-
-	public void notify()
-	{
-		for(int i = 0; i < observers.Count; i++){
-			observers[i].notify();
 		}
 	}
 }

@@ -11,15 +11,8 @@ public class TileMap : MonoBehaviour
 
 	public Tile[][] tileMap;
 
-	/// <summary>
-	/// A missing TileController is added here; it holds no state, only the atlas layout.
-	/// </summary>
 	public void link()
 	{
-		if (tileController == null) {
-			tileController = gameObject.AddComponent<TileController>();
-		}
-
 		int cols = cartesianPlanet.cols;
 		int rows = cartesianPlanet.rows;
 		tileMap = new Tile[cols][];

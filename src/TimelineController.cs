@@ -27,8 +27,7 @@ public class TimelineController : MonoBehaviour
 		currentTime += Time.deltaTime;
 
 		bool isDone = true;
-		int count = Mathf.Min(actionTriggers.Length, times.Length);
-		for(int i = 0; i < count; i++){
+		for(int i = 0; i < actionTriggers.Length; i++){
 			if(isFired[i]){
 				continue;
 			}

@@ -74,22 +74,8 @@ public abstract class Touchable : ActionTrigger
 
 	private bool isTouching(Vector3 pos)
 	{
-		if(collider == null){
-			return false;
-		}
-		Ray ray = getCamera().ScreenPointToRay(pos);
+		Ray ray = Camera.main.ScreenPointToRay(pos);
 		RaycastHit hit = new RaycastHit();
 		return collider.Raycast(ray, out hit, RAY_CAST_DISTANCE);
-	}
-
-	/// <summary>
-	/// The GUI camera for objects on the GUI layer in the play scene, else the main camera.
-	/// </summary>
-	private Camera getCamera()
-	{
-		if(gameObject.layer == LayerMask.NameToLayer("GUI") && PlanetGameController.Instance != null && PlanetGameController.Instance.GUICamera != null){
-			return PlanetGameController.Instance.GUICamera;
-		}
-		return Camera.main;
 	}
 }

@@ -61,7 +61,7 @@ public class MenuTests
 		MusicController music = MusicController.Instance;
 		Assert.Single(music.musics, s => s.isPlaying);
 		runner.Execute(MusicSwitch);
-		Assert.False(Runner.Find("MusicSwitch").GetComponent<InputSwitchViewMusic>().isOn);
+		Assert.Equal("MusicOff", Mat("MusicSwitch"));
 		Assert.DoesNotContain(music.musics, s => s.isPlaying);
 		runner.Execute(FXSwitch);
 		Assert.Equal("AudioFXOff", Mat("AudioFXSwitch"));
@@ -132,9 +132,7 @@ public class MenuTests
 		Start("Splash", 0, 3);
 		GameDataModel.onLevelReached(0, 20f, 1);
 		GameDataModel.unlockLevel(GameDataModel.NUM_LEVELS);
-		GameDataModel.onLevelReached(-1, 5f, 3);
 		Assert.Equal(3, GameDataModel.getNumberOfReachedFruits());
-		Assert.True(GameDataModel.getLevel(GameDataModel.NUM_LEVELS).isLocked);
 		new Runner().RunScript("load AdventureMenu\nwait 2");
 		Assert.Equal("Fruit", Mat("Level1/Fruit2"));
 		Assert.Equal("3/90", Runner.Find("TotalFruits").GetComponent<TextMesh>().text);

@@ -45,13 +45,11 @@ public class RulesTests
 		GameDataModel.onLevelReached(3, 12f, 2);
 		GameDataModel.onLevelReached(3, 9f, 1);
 		GameDataModel.unlockLevel(4);
-		GameDataModel.unlockLevel(GameDataModel.NUM_LEVELS);
 		Assert.Equal(2, GameDataModel.getNumberOfReachedFruits());
 
 		PlayerPrefs.Reload();
 		Assert.Equal(2, PlayerPrefs.GetInt("level3_fruits"));
 		Assert.Equal(9f, PlayerPrefs.GetFloat("level3_time"));
 		Assert.Equal(0, PlayerPrefs.GetInt("level4_locked"));
-		Assert.True(GameDataModel.getLevel(GameDataModel.NUM_LEVELS).isLocked);
 	}
 }

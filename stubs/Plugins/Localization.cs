@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 
 /// <summary>
-/// Reads "KEY = value" lines from Resources/Localization.txt (next to the program, or src/Resources
-/// found by walking up from the current or program directory). Blank lines and lines starting with
-/// "//" are skipped; an unknown key comes back as itself.
+/// Reads "KEY = value" lines from Resources/Localization.txt next to the program. Blank lines and
+/// lines starting with "//" are skipped; an unknown key comes back as itself.
 /// </summary>
 public class Localization
 {
@@ -20,15 +19,13 @@ public class Localization
 		get
 		{
 			if (mInstance == null)
-				mInstance = new Localization(findFile());
+				mInstance = new Localization(Path.Combine(System.AppContext.BaseDirectory, "Resources", FileName));
 			return mInstance;
 		}
 	}
 
 	Localization(string path)
 	{
-		if (path == null)
-			return;
 		foreach (string line in File.ReadAllLines(path)) {
 			string l = line.Trim();
 			int eq = l.IndexOf('=');
@@ -42,21 +39,5 @@ public class Localization
 	{
 		string value;
 		return key != null && mDictionary.TryGetValue(key, out value) ? value : key;
-	}
-
-	static string findFile()
-	{
-		string shipped = Path.Combine(System.AppContext.BaseDirectory, "Resources", FileName);
-		if (File.Exists(shipped))
-			return shipped;
-		foreach (string start in new string[] { Directory.GetCurrentDirectory(), System.AppContext.BaseDirectory }) {
-			for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent) {
-				string candidate = Path.Combine(dir.FullName, "src", "Resources", FileName);
-				if (File.Exists(candidate))
-					return candidate;
-			}
-		}
-		System.Console.WriteLine("[Localization] " + FileName + " not found; keys are shown as they are");
-		return null;
 	}
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 		/// <summary>Clip names and lengths, as the host sets them.</summary>
 		public string[] clipNames = new string[0];
 		public float[] clipLengths = new float[0];
-		public bool wrapLoop;
 		public string playing;
 
 		Dictionary<string, AnimationState> States ()
@@ -28,7 +27,7 @@ namespace UnityEngine
 			if (states != null) return states;
 			states = new Dictionary<string, AnimationState>();
 			for (int i = 0; i < clipNames.Length; i++) {
-				states[clipNames[i]] = new AnimationState { name = clipNames[i], length = i < clipLengths.Length ? clipLengths[i] : 1f, loop = wrapLoop };
+				states[clipNames[i]] = new AnimationState { name = clipNames[i], length = i < clipLengths.Length ? clipLengths[i] : 1f };
 			}
 			if (!all.Contains(this)) all.Add(this);
 			return states;
@@ -40,7 +39,7 @@ namespace UnityEngine
 			Array.Resize(ref clipLengths, clipLengths.Length + 1);
 			clipNames[clipNames.Length - 1] = clipName;
 			clipLengths[clipLengths.Length - 1] = length;
-			States()[clipName] = new AnimationState { name = clipName, length = length, loop = wrapLoop };
+			States()[clipName] = new AnimationState { name = clipName, length = length };
 		}
 
 		public AnimationState this[string name] { get { return States().TryGetValue(name, out AnimationState s) ? s : null; } }

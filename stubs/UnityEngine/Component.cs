@@ -19,7 +19,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return attachedTo.rigidbody; } }
 		public AudioSource audio { get { return attachedTo.audio; } }
 		public Animation animation { get { return attachedTo.animation; } }
-		public Camera camera { get { return attachedTo.camera; } }
 		public GUIText guiText { get { return attachedTo.guiText; } }
 
 		public Component GetComponent (Type type) { return attachedTo.GetComponent(type); }

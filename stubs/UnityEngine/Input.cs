@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public static class Input
@@ -26,7 +25,6 @@ namespace UnityEngine
 		public static bool GetKey (KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp (KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton (int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp (int button) { return button == 0 && mouseUp; }
 		public static int touchCount { get { return touches.Count; } }

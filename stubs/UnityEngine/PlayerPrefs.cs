@@ -38,13 +38,8 @@ namespace UnityEngine
 
 		static void Set (string key, string value) { Values()[key] = value; Save(); }
 
-		public static bool HasKey (string key) { return Values().ContainsKey(key); }
-		public static void DeleteKey (string key) { Values().Remove(key); Save(); }
-		public static void DeleteAll () { Values().Clear(); Save(); }
-
 		public static void SetInt (string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat (string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void SetString (string key, string value) { Set(key, value); }
 
 		public static int GetInt (string key) { return GetInt(key, 0); }
 		public static int GetInt (string key, int defaultValue)
@@ -58,10 +53,5 @@ namespace UnityEngine
 			return Values().TryGetValue(key, out string s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : defaultValue;
 		}
 
-		public static string GetString (string key) { return GetString(key, ""); }
-		public static string GetString (string key, string defaultValue)
-		{
-			return Values().TryGetValue(key, out string s) ? s : defaultValue;
-		}
 	}
 }

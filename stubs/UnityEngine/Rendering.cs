@@ -98,7 +98,6 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		Mesh meshValue;
-		public Mesh sharedMesh { get { return meshValue; } set { meshValue = value; } }
 		public Mesh mesh {
 			get { if (meshValue == null) meshValue = new Mesh(); return meshValue; }
 			set { meshValue = value; }
