@@ -13,8 +13,17 @@ public static class MenuScenes
 			GameObject more = Button<GUIButtonSimple>("MoreGames", 0f, -4f, go.transform);
 			Build.Add<ActionOpenURL>(more, a => a.URL = "http://example.com/more-games");
 		});
+		// The splash loads once a run, so the music controllers it holds, kept across loads, are the only ones.
 		Engine.RegisterScene("Splash", () => {
 			Build.Camera("Camera", 10f);
+			GameObject musics = Build.Obj("MusicController");
+			Build.Add<MusicController>(musics, m => m.musics = new[] { "Track1", "Track2", "Track3" }.Select(n => Build.Sound(Build.Obj(n, musics.transform), n, 120f, true)).ToArray());
+			GameObject music = Build.Obj("IngameMusicController");
+			Build.Add<IngameMusicController>(music, m => {
+				m.introAudio = Build.Sound(Build.Obj("Intro", music.transform), "Intro", 2f);
+				m.inGameAudio = Build.Sound(Build.Obj("InGame", music.transform), "InGame", 60f, true);
+				m.introDuration = 2f;
+			});
 			Build.Renderer(Build.Obj("SplashArt", null, 0f, 0f, 1f));
 			Build.Add<FlurryController>(Build.Obj("FlurryController"), f => f.apiKey_fullVersion = "FULL_KEY");
 			Build.Add<AutoDelayLoadScene>(Build.Obj("AutoDelayLoadScene"), a => { a.delay = 2f; a.levelName = "AdventureMenu"; });
@@ -79,8 +88,6 @@ public static class MenuScenes
 		Build.Add<ActionGameDataReset>(Button<GUIButtonSimple>("ResetButton", 9f, 8f));
 		Build.Add<ActionLoadScene>(Button<GUIButtonSimple>("SoundTestButton", 6f, 8f), a => a.levelName = "SoundTest");
 
-		GameObject musics = Build.Obj("MusicController");
-		Build.Add<MusicController>(musics, m => m.musics = new[] { "Track1", "Track2", "Track3" }.Select(n => Build.Sound(Build.Obj(n, musics.transform), n, 120f, true)).ToArray());
 		Build.Add<AutoFlurryLog>(Build.Obj("FlurryLog"), f => f.eventName = "onAdventureMenu");
 		Build.Add<AutoAskForRate>(Build.Obj("AskForRate"), a => a.iTunesURL = "http://example.com/review");
 	}
@@ -88,12 +95,6 @@ public static class MenuScenes
 	static void SoundTest ()
 	{
 		Build.Camera("Camera", 10f);
-		GameObject music = Build.Obj("IngameMusicController");
-		Build.Add<IngameMusicController>(music, m => {
-			m.introAudio = Build.Sound(Build.Obj("Intro", music.transform), "Intro", 2f);
-			m.inGameAudio = Build.Sound(Build.Obj("InGame", music.transform), "InGame", 60f, true);
-			m.introDuration = 2f;
-		});
 		Build.Add<AutoStopMusic>(Build.Obj("AutoStopMusic"));
 		Build.Add<AutoPlayMusic>(Build.Obj("AutoPlayMusic"));
 

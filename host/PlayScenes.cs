@@ -114,7 +114,7 @@ public static class PlayScenes
 		});
 
 		game.audioFXController = E<AudioFXController>("AudioFXController", r);
-		foreach (string fx in new[] { "Jump", "Voice", "DoubleJump", "Land", "CatchFruit", "DeliverFruit", "TakeOff", "Spring", "VictoryFruit1", "VictoryFruit2", "VictoryFruit3" })
+		foreach (string fx in new[] { "Jump", "Voice", "DoubleJump", "Land", "CatchFruit", "DeliverFruit", "TakeOff", "Spring", "VictoryFruit1", "VictoryFruit2", "VictoryFruit3", "Death_Enemy", "Death_Fall" })
 			Build.Add<AudioFX>(Build.Obj(fx, game.audioFXController.transform), a => a.fx = Build.Sound(a.gameObject, fx));
 		game.visualFXController = E<VisualFXControllerPlanets>("VisualFXController", r, 0f, 0f, v => v.fxs = new List<ParticleSystem>());
 		foreach (string fx in new[] { "Jump", "DoubleJump", "Fall", "CatchFruit", "FruitsToShip" })
@@ -166,6 +166,7 @@ public static class PlayScenes
 			v.fruitTexture = new Texture2D(1, 1) { name = "Fruit" };
 			v.noFruitTexture = new Texture2D(1, 1) { name = "NoFruit" };
 			v.nextLevelButton = MenuButton<ActionLoadNextLevel>("VictoryNextLevel", v.transform, 20, 20);
+			Build.Add<ActionHideGUIMenu>(v.nextLevelButton, a => a.guiMenu = v);
 			MenuButton<ActionLoadLevel>("VictoryReplay", v.transform, -20, 20);
 		});
 		game.victoryScreen = victory;

@@ -26,7 +26,7 @@ public class CartesianMovingPlatform:CartesianElement {
     /// </summary>
     public float standardwidth=4.0f;
 	public int colliderWidth=1;
-
+	Vector3 oldRigidBodyVelocity;
 
 	void Awake () {
 	
@@ -69,6 +69,16 @@ public class CartesianMovingPlatform:CartesianElement {
         }
 	}
 
+
+	public override void onPause(){
+		// Saves the velocity and zeroes it, so onResume can restore the motion.
+		oldRigidBodyVelocity = rigidbody.velocity;
+		rigidbody.velocity = Vector3.zero;
+	}
+
+	public override void onResume(){
+		rigidbody.velocity = oldRigidBodyVelocity;
+	}
 
     /// <summary>
     /// Adds two trigger copies one planetSurface to each side, so contact is still detected where

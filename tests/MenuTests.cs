@@ -9,7 +9,7 @@ public class MenuTests
 	const string MusicSwitch = "touch 96 576", FXSwitch = "touch 192 576", ResetButton = "touch 768 576", SoundTestButton = "touch 672 576";
 	readonly StringWriter log = new StringWriter();
 
-	/// <summary>A fresh engine with known saved state: the given levels unlocked and the given fruits reached, music and effects on.</summary>
+	/// <summary>A fresh engine with known saved state: the given levels unlocked and the given fruits reached, music and effects on. The splash runs on to the level menu.</summary>
 	Runner Start (string scene, int unlocked = 0, params int[] fruits)
 	{
 		System.Console.SetOut(log);
@@ -22,7 +22,7 @@ public class MenuTests
 		LevelController.currentLevelIdx = 0;
 		LevelController.setLastLevel = true;
 		runner.Load(scene);
-		runner.Execute("wait 5");
+		runner.Execute(scene == "Splash" ? "wait 125" : "wait 5");
 		return runner;
 	}
 
@@ -33,7 +33,7 @@ public class MenuTests
 	[Fact]
 	public void LevelMenuShowsProgressPagesAndLoadsAnUnlockedLevelThroughBridge ()
 	{
-		Runner runner = Start("AdventureMenu", 12, 2, 3);
+		Runner runner = Start("Splash", 12, 2, 3);
 		Assert.Equal(-30f, MenuX(), 3);
 		Assert.Equal("DotOn", Mat("PageDots/Dot1"));
 		Assert.Equal(new[] { "Fruit", "Fruit", "NoFruit" }, new[] { 0, 1, 2 }.Select(f => Mat("Level1/Fruit" + f)));
@@ -57,9 +57,11 @@ public class MenuTests
 	[Fact]
 	public void SwitchesSilenceMusicAndEffectsAndResetKeepsThem ()
 	{
-		Runner runner = Start("AdventureMenu", 3, 1);
+		Runner runner = Start("Splash", 3, 1);
 		MusicController music = MusicController.Instance;
 		Assert.Single(music.musics, s => s.isPlaying);
+		runner.RunScript("tap Level1\nwait 60\nload AdventureMenu\nwait 5");
+		Assert.Single(Engine.SceneObjects(), o => o.GetComponent<MusicController>() != null);
 		runner.Execute(MusicSwitch);
 		Assert.Equal("MusicOff", Mat("MusicSwitch"));
 		Assert.DoesNotContain(music.musics, s => s.isPlaying);
@@ -107,7 +109,7 @@ public class MenuTests
 	[Fact]
 	public void MenuOpensOnTheLastUnlockedPageOrTheSetOneAndSwipesStayInRange ()
 	{
-		Start("AdventureMenu", 29);
+		Start("Splash", 29);
 		Assert.Equal(-60f, MenuX(), 3);
 		LevelController.currentLevelIdx = 3;
 		LevelController.setLastLevel = false;
@@ -141,7 +143,7 @@ public class MenuTests
 	[Fact]
 	public void SoundPiecesFollowTheirSounds ()
 	{
-		Runner runner = Start("AdventureMenu");
+		Runner runner = Start("Splash");
 		MusicController music = MusicController.Instance;
 		runner.RunScript(SoundTestButton + "\nwait 2");
 		Assert.DoesNotContain(music.musics, s => s.isPlaying);

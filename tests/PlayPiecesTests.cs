@@ -64,6 +64,8 @@ public class PlayPiecesTests
 		Assert.True(Runner.Find("CartesianFruit0").activeSelf);
 		Assert.Equal(Runner.Find("StartPoint").transform.position.x, Runner.Find("CartesianChar").transform.position.x, 3);
 		Assert.True(Runner.Find("SkipLevelHint").activeSelf);
+		Assert.Contains("Death_Enemy AudioSource.get_isPlaying\n  = True", log);
+		Assert.Contains("Death_Fall AudioSource.get_isPlaying\n  = True", log);
 	}
 
 	[Fact]
@@ -75,9 +77,10 @@ public class PlayPiecesTests
 		Assert.Contains("show CartesianChar\nCartesianChar active=True position=(64.5, 5.4", log);
 		Assert.Contains("state=JUMPING", log);
 		Assert.Equal(CartesianPathFollower.State.IDLE, C<CartesianPathFollower>("Lift").state);
-		Assert.NotEqual(Shaker.State.IDLE, C<Shaker>("ShakeSmasher").state);
+		Assert.Matches("Shaker: state=(SHAKING|FALLING)", log);
 		Assert.Equal(Runner.Find("LimiterPointerMIN").transform.position.y, Runner.Find("MinLimiter").transform.position.y, 3);
 		Assert.True(Runner.Find("CartesianOrbiter").transform.position.x < 56f);
+		Assert.InRange(Runner.Find("CartesianMovingPlatform").transform.position.y, Runner.Find("MovingPlatformWaypoint0").transform.position.y, Runner.Find("MovingPlatformWaypoint1").transform.position.y);
 	}
 
 	[Fact]

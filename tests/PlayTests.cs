@@ -74,6 +74,9 @@ public class PlayTests
 		Assert.False(GameDataModel.levels[1].isLocked);
 		Assert.Equal(1, PlayerPrefs.GetInt("level0_reached", 0));
 		Assert.DoesNotContain("askForReview", log.ToString());
+		r.RunScript("click 672 192\nwait 60\ntap Pause\nwait 30\nclick 672 192\nwait 60");
+		Assert.False(Game.victoryScreen.gameObject.activeSelf);
+		Assert.Equal("Level3", Assert.Single(Engine.SceneObjects(), o => o.GetComponent<WorldController>() != null).name);
 	}
 
 	[Fact]
