@@ -126,6 +126,8 @@ public static class PlayScenes
 			w.takeOff = E<ParticleSystem>("TakeOff", w.transform);
 		});
 		game.timeLineLoading = Timeline<ActionOnPlay>("LoadingTimeline", r, 0.5f);
+		Build.Add<ActionUnlockLevel>(game.timeLineLoading.actionTriggers[0].gameObject);
+		Build.Add<ActionSetCurrentLevel>(game.timeLineLoading.actionTriggers[0].gameObject);
 		game.timeLineVictoryScreen = Timeline<ActionDisplayVictoryScreen>("VictoryTimeline", r, 2.5f);
 
 		Camera main = Build.Camera("MainCamera", 4f, true, -10f, r);

@@ -94,6 +94,9 @@ public class PlayPiecesTests
 		Assert.Contains("state=PLAYING", parts[2]);
 		Assert.Contains("currentLevelIdx=1", log);
 		Assert.Equal("AdventureMenu", AutoBridgeScene.sceneName);
+		// The level reached by next level is unlocked as it starts playing.
+		Assert.Equal("LevelBack", C<MeshRenderer>("Level2").sharedMaterial.name);
+		Assert.Equal("LevelLocked", C<MeshRenderer>("Level3").sharedMaterial.name);
 	}
 
 	[Fact]
