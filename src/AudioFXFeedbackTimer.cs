@@ -25,6 +25,8 @@ public class AudioFXFeedbackTimer : AudioFXFeedback
 	
 	public override void onStop ()
 	{
+		// A sound that stops early leaves the play material up until update ends the window.
+		if(currentTime > 0) return;
 		renderer.material = stopMaterial;
 
 		isVisible = false;

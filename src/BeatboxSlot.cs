@@ -53,7 +53,8 @@ public class BeatboxSlot : MonoBehaviour
 		state = WAITING;
 		// Callers must read source before stop, because it is cleared here.
 		source = null;
-		currentAudioFX.stop();
+		// The container gives null, playing nothing, for a channel it does not hold or with effects off.
+		if(currentAudioFX != null) currentAudioFX.stop();
 		beatboxSlotFeedback.stop();
 	}
 }

@@ -302,7 +302,7 @@ public class CartesianElementChar  : CartesianElement {
 			moveOverPlatform(raycastPlatform);
 		}
 		
-		// currentTime carries over from take-off timing and is reset only in performTakeOff.
+		// currentTime counts from the landing, reset in performLanding.
 		currentTime += Time.deltaTime;
 		
 		if(currentTime >= landTime){
@@ -371,7 +371,10 @@ public class CartesianElementChar  : CartesianElement {
 		runningTime = Time.timeSinceLevelLoad;
 	}
 	
+	State lastStateOnTakeOff;
+	
 	void performTakeOff(){
+		lastStateOnTakeOff = lastState;
 		setState(State.TAKE_OFF);
 		playAnimation(JUMP_ANIMATION_NAME);
 		
@@ -381,6 +384,9 @@ public class CartesianElementChar  : CartesianElement {
 	
 	void performJump(){
 		
+		// Takes back the states from before the take-off, which the branches below tell apart.
+		state = lastState;
+		lastState = lastStateOnTakeOff;
 		gravity.y = gravityForce;
 		
 		// Re-entering from JUMPING only re-launches spring jumps, resetting vertical speed first.
@@ -461,6 +467,7 @@ public class CartesianElementChar  : CartesianElement {
 	void performLanding(){
 		setState(State.LANDING);
 		playAnimation(LAND_ANIMATION_NAME);
+		currentTime = 0;
 		gravity = Vector3.zero;
 		jumpCounter = 0;
 		PlanetGameController.Instance.onGround();

@@ -8,7 +8,7 @@ public class CartesianElementCollider : CartesianElement
    		public Color ground = Color.red;
    		public Color grass = Color.green;
    		public Color rock = Color.grey;
-   		public Color sand = new Color(200,  100,  0);
+   		public Color sand = new Color(200/255f,  100/255f,  0);
 		public Color cloud = Color.white;    
 
 		// Use this for initialization
@@ -25,14 +25,14 @@ public class CartesianElementCollider : CartesianElement
 		{
 				BoxCollider boxCollider = (BoxCollider)this.collider;
         
-				Vector3 realCenter = boxCollider.center + this.transform.position;
+				Vector3 realCenter = this.transform.TransformPoint(boxCollider.center);
 				Vector3 scale = this.transform.lossyScale;
         
-				Vector3 cUL = realCenter + transform.right * boxCollider.size.x * 0.5f + transform.up * boxCollider.size.y * 0.5f;
-				Vector3 cUR = realCenter - transform.right * boxCollider.size.x * 0.5f + transform.up * boxCollider.size.y * 0.5f;
+				Vector3 cUL = realCenter + transform.right * boxCollider.size.x * scale.x * 0.5f + transform.up * boxCollider.size.y * scale.y * 0.5f;
+				Vector3 cUR = realCenter - transform.right * boxCollider.size.x * scale.x * 0.5f + transform.up * boxCollider.size.y * scale.y * 0.5f;
         
-				Vector3 cDL = cUL - transform.up * boxCollider.size.y;
-				Vector3 cDR = cUR - transform.up * boxCollider.size.y;
+				Vector3 cDL = cUL - transform.up * boxCollider.size.y * scale.y;
+				Vector3 cDR = cUR - transform.up * boxCollider.size.y * scale.y;
         
 				Vector3[] corners = new Vector3[4];
 				corners [0] = cUL;

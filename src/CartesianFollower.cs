@@ -49,7 +49,8 @@ public class CartesianFollower : CartesianElement
 
         // A drop below the target, or rising past the top border, retargets the height and triples
         // the vertical catch-up rate.
-        if (cartesianElement.transform.position.y < targetY || isOver)
+        bool isRetargeting = cartesianElement.transform.position.y < targetY || isOver;
+        if (isRetargeting)
         {
             // onGround resets factor through constraintToLimits, so the 3 on the next line must
             // come after it.
@@ -58,8 +59,9 @@ public class CartesianFollower : CartesianElement
         }
 
         Vector3 target = followPoint(cartesianElement.transform.position);
-        // Clamping here can reset factor again, overriding the 3 set above.
+        // Clamping here resets factor again, so a retarget sets its 3 once more.
         target.y = constraintToLimits(targetY);
+        if (isRetargeting) factor = 3.0f;
 
         // Blend weight is capped at 1 so a long frame never overshoots the target.
         float t = Mathf.Min(smooth * Time.deltaTime, 1.0f);

@@ -337,14 +337,13 @@ public class CartesianPathFollower : CartesianElement
 
     private void nextWaypointIdxPingPong()
     {
-        // Ping-pong turns around at either end; with a single waypoint both steps are out of
-        // range, so the index leaves the list.
+        // Ping-pong turns around at either end; a single waypoint keeps the index on it.
         if (currentWaypoint + sign < 0 || waypoints.Count <= currentWaypoint + sign)
         {
             sign = -sign;
         }
 
-        currentWaypoint += sign;
+        currentWaypoint = Mathf.Clamp(currentWaypoint + sign, 0, waypoints.Count - 1);
     }
 
     private void nextWaypointIdxCircular()
@@ -360,7 +359,7 @@ public class CartesianPathFollower : CartesianElement
             sign = -sign;
         }
 
-        currentWaypoint += sign;
+        currentWaypoint = Mathf.Clamp(currentWaypoint + sign, 0, waypoints.Count - 1);
     }
 
 

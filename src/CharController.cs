@@ -147,12 +147,12 @@ public class CharController : MonoBehaviour
             jump();
         }
 
-        // Maps tilt to a signed factor: above ACCEL_MAX it becomes ±1, below ACCEL_MIN it becomes
+        // Maps tilt to a signed factor: from ACCEL_MAX up it becomes ±1, below ACCEL_MIN it becomes
         // 0.
         xVelFactor = -Input.acceleration.y;
         float sign = Mathf.Sign(xVelFactor);
         xVelFactor = Mathf.Abs(xVelFactor);
-        if (xVelFactor > ACCEL_MAX)
+        if (xVelFactor >= ACCEL_MAX)
 		{
 			xVelFactor = 1;
 		}
@@ -162,7 +162,7 @@ public class CharController : MonoBehaviour
 		}
 		else
 		{
-			xVelFactor = (xVelFactor-ACCEL_MIN) / 0;
+			xVelFactor = (xVelFactor-ACCEL_MIN) / (ACCEL_MAX - ACCEL_MIN);
 		}
 
 		xVelFactor *= sign;

@@ -30,8 +30,8 @@ public class Eyes : GameElement {
 		 if(eyeClosingTimer<=Time.time-eyeClosingInterval){
 			eyeClosingTimer = Time.time;
 			eyeClosedTimer = Time.time; 
-			// Later intervals use fixed 1–4 s bounds, not the public min and max fields.
-			eyeClosingInterval = Random.Range(1f, 4f);
+			// Later intervals use the public min and max fields too.
+			eyeClosingInterval = Random.Range(eyeClosingIntervalMin, eyeClosingIntervalMax);
 			eye1.active = false; 
 			eye2.active = false;
 			eyesClosed = true; 

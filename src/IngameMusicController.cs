@@ -19,7 +19,9 @@ public class IngameMusicController : MonoBehaviour
 	
 	// Use this for initialization
 	void Awake () {
-		// The last one to wake becomes Instance, and it survives scene loads.
+		// The first one to wake becomes Instance, and it survives scene loads; a copy from the
+		// scene loaded again gives way to it.
+		if(singleton != null) { Destroy(gameObject); return; }
 		singleton = this;
 		reset();
 		
@@ -87,6 +89,7 @@ public class IngameMusicController : MonoBehaviour
 			introAudio.Stop();
 		}
 		if(inGameAudio.isPlaying){
+			inGameAudio.Stop();
 		}
 	}
 	

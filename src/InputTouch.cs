@@ -68,8 +68,8 @@ public class InputTouch : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Compares ongoing touches on the collider with touches ending on it this frame. With one
-	/// finger lifting and one staying, 1 &gt; 1 is false, so the touch counts as finished.
+	/// Counts ongoing touches on the collider and touches ending on it this frame. While any
+	/// finger stays on it, the touch goes on, even as another lifts.
 	/// </summary>
 	public bool isTouchingMe ()
 	{	
@@ -92,7 +92,7 @@ public class InputTouch : MonoBehaviour {
 			}
         }
 		
-		return sum > rest;	
+		return sum > 0;	
 	}
 	
 	/// <summary>

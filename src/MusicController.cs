@@ -16,6 +16,8 @@ public class MusicController : MonoBehaviour
 	
 	void Awake()
 	{
+		// The scene loaded again brings a second copy, which gives way to the one kept across loads.
+		if(singleton != null) { Destroy(gameObject); return; }
 		// Runs before Instance is set, so play must not rely on it.
 		play();
 		singleton = this;

@@ -17,6 +17,7 @@ public class PolarMovingPlatform:PolarElementBillboard {
 		public void allocatePairClouds(){
 		
 		CartesianMovingPlatform cmp = (CartesianMovingPlatform)cartesianElement; 
+		numClouds = cmp.colliderWidth;
 		Vector3 pos= Vector3.zero;
 		
 	
@@ -42,6 +43,7 @@ public class PolarMovingPlatform:PolarElementBillboard {
 		public void allocateOddClouds(){
 		
 		CartesianMovingPlatform cmp = (CartesianMovingPlatform)cartesianElement; 
+		numClouds = cmp.colliderWidth;
 		Vector3 pos= Vector3.zero;
 		
 		GameObject go = Instantiate(PlanetGameController.Instance.prefabController.polarCloudPrefab) as GameObject;

@@ -52,9 +52,9 @@ public class Seed : MonoBehaviour {
         {
             singMeter = 0; 
         }
-        else
+        else if (singing)
         {
-            // While singing, or while the meter is at zero, it is the time since singing began.
+            // While singing, it is the time since singing began.
             singMeter = Time.time - startSingingTime; 
             Debug.Log("asdf");
             // Each threshold also lights all lower ones, e.g. 2.5 s lights ticks 1–3; tick count
@@ -82,8 +82,8 @@ public class Seed : MonoBehaviour {
 
       private void OnStopSinging()
     {
-          // Adds the length of the song just ended to the meter.
-          singMeter+=(Time.time - startSingingTime);
+          // Sets the meter to the length of the song just ended.
+          singMeter=(Time.time - startSingingTime);
     }
     
 	public void OnSeedTriggerEnter()

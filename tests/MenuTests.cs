@@ -60,8 +60,10 @@ public class MenuTests
 		Runner runner = Start("Splash", 3, 1);
 		MusicController music = MusicController.Instance;
 		Assert.Single(music.musics, s => s.isPlaying);
-		runner.RunScript("tap Level1\nwait 60\nload AdventureMenu\nwait 5");
+		runner.RunScript("tap Level1\nwait 60\nload Splash\nwait 125");
 		Assert.Single(Engine.SceneObjects(), o => o.GetComponent<MusicController>() != null);
+		Assert.Single(Engine.SceneObjects(), o => o.GetComponent<IngameMusicController>() != null);
+		Assert.Single(music.musics, s => s.isPlaying);
 		runner.Execute(MusicSwitch);
 		Assert.Equal("MusicOff", Mat("MusicSwitch"));
 		Assert.DoesNotContain(music.musics, s => s.isPlaying);

@@ -39,10 +39,15 @@ public class PlayTests
 	{
 		Runner r = Play(1);
 		Assert.True(Char.isOnPlatform);
-		r.RunScript("hold D\nwait 25\npress Space\nwait 15\npress Space\nwait 5\npress Space\nwait 5");
+		r.RunScript("hold D\nwait 25");
+		float y0 = Char.transform.position.y, peak = y0;
+		r.RunScript("press Space\nwait 15\npress Space\nwait 5\npress Space");
+		for (int i = 0; i < 25; i++) { r.Execute("wait 1"); peak = Mathf.Max(peak, Char.transform.position.y); }
+		// A press while rising is ignored; the mid-air jump once falling aims just over the first jump's peak.
+		Assert.InRange(peak, y0 + 1.35f, y0 + 1.45f);
 		Assert.Equal(1, Game.visualFXController.getFXByName("DoubleJump").playCount);
 		Assert.Equal(1, Game.visualFXController.getFXByName("Jump").playCount);
-		r.RunScript("wait 55\nrelease D\nwait 30");
+		r.RunScript("wait 35\nrelease D\nwait 30");
 		Assert.InRange(Char.transform.position.x, 50f, 52f);
 		Assert.Equal(CartesianElementChar.State.IDLE, Char.state);
 		Assert.True((Game.polarChar.transform.position - Game.polarFollower.transform.position).magnitude < 0.5f);

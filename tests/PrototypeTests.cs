@@ -32,9 +32,13 @@ public class PrototypeTests
 	public void SingingLightsTicksAndTheTriggerGrowsThePlant ()
 	{
 		Runner runner = TestHost.Start("SeedAndPlant");
-		runner.RunScript("wait 30\nhold 9\nwait 130\nrelease 9\nwait 1");
+		runner.RunScript("wait 30");
 		Seed seed = Get<Seed>("Seed");
+		Assert.Equal(0f, seed.singMeter);
+		Assert.False(Runner.Find("Tick1").activeSelf);
+		runner.RunScript("hold 9\nwait 130\nrelease 9\nwait 1");
 		float meter = seed.singMeter;
+		Assert.Equal(130f / 60f, meter, 1);
 		Assert.True(Runner.Find("Tick3").activeSelf);
 		Assert.False(Runner.Find("Tick4").activeSelf);
 		runner.RunScript("wait 30");
@@ -69,6 +73,8 @@ public class PrototypeTests
 		runner.RunScript("release D\npress 3\nwait 2");
 		Assert.Equal(4, Get<CartesianPlanet>("World").estratos);
 		Assert.Single(Engine.SceneObjects(), o => o.name == "World");
+		runner.RunScript("tilt 0 0.1 0\nwait 1");
+		Assert.Equal(-1f, cc.xVelFactor);
 	}
 
 	[Fact]

@@ -37,6 +37,9 @@ public class ToyTests
 		Assert.False(Sound("Beat_Voice").isPlaying || Sound("Beat_Snare").isPlaying);
 		Assert.Equal(UnityEngine.Color.gray, Color("02_BeatboxSource"));
 		Assert.Equal(UnityEngine.Color.white, Color("Slot2_Light"));
+		GameDataModel.setAudioFX(false);
+		runner.RunScript("tap 01_BeatboxSource\ntap 02_BeatboxSource\ntap 03_BeatboxSource");
+		Assert.Equal("03_BeatboxSource", slot1.source.name);
 	}
 
 	[Fact]
@@ -86,6 +89,15 @@ public class ToyTests
 		Assert.Equal(UnityEngine.Color.grey, Color("ShakerButton0"));
 		Instrument bass = GameController.Instance.sheetManager.sheet.channels[1].instrument;
 		Assert.True(((BeatBox)bass).isActive && bass.Volume >= 1f);
+		Assert.InRange(Runner.Find("Bar2").transform.localScale.x, 0.01f, 3.99f);
+		// Two fingers on a blow button: it stays held while one of them lifts.
+		Input.AddTouch(new Touch { fingerId = 0, position = new Vector2(160, 128), phase = TouchPhase.Began });
+		Input.AddTouch(new Touch { fingerId = 1, position = new Vector2(160, 128), phase = TouchPhase.Began });
+		Engine.Frame();
+		Input.AddTouch(new Touch { fingerId = 0, position = new Vector2(160, 128), phase = TouchPhase.Stationary });
+		Input.AddTouch(new Touch { fingerId = 1, position = new Vector2(160, 128), phase = TouchPhase.Ended });
+		Engine.Frame();
+		Assert.Equal(InputTouch.TOUCHING, Get<InputTouch>("BlowButton0").state);
 	}
 
 	class Counting : Instrument

@@ -49,7 +49,10 @@ namespace UnityEngine
 		/// <summary>Clears every object, prefab and scene: a fresh engine.</summary>
 		public static void Reset ()
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray()) {
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			pendingAwake.Clear();
 			destroyQueue.Clear();
