@@ -52,14 +52,11 @@ public class CartesianFollower : CartesianElement
         bool isRetargeting = cartesianElement.transform.position.y < targetY || isOver;
         if (isRetargeting)
         {
-            // onGround resets factor through constraintToLimits, so the 3 on the next line must
-            // come after it.
             this.onGround();
-            factor = 3.0f;
         }
 
         Vector3 target = followPoint(cartesianElement.transform.position);
-        // Clamping here resets factor again, so a retarget sets its 3 once more.
+        // Clamping resets factor, in onGround and here, so a retarget's 3 must come after it.
         target.y = constraintToLimits(targetY);
         if (isRetargeting) factor = 3.0f;
 

@@ -14,9 +14,6 @@ public class MenuTests
 	{
 		System.Console.SetOut(log);
 		Runner runner = TestHost.Start(null);
-		GameDataModel.resetOnlyLevels();
-		GameDataModel.setMusic(true);
-		GameDataModel.setAudioFX(true);
 		for (int i = 1; i <= unlocked; i++) GameDataModel.unlockLevel(i);
 		for (int i = 0; i < fruits.Length; i++) GameDataModel.onLevelReached(i, 10f, fruits[i]);
 		LevelController.currentLevelIdx = 0;

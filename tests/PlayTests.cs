@@ -10,7 +10,6 @@ public class PlayTests
 	static Runner Play (int level)
 	{
 		Runner r = TestHost.Start(null);
-		GameDataModel.resetOnlyLevels();
 		System.Console.SetOut(log = new StringWriter());
 		PlanetGameController.load("CartesianPlanetController", level);
 		r.Execute("wait 50");

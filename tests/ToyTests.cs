@@ -5,10 +5,7 @@ public class ToyTests
 {
 	static Runner Start (string scene)
 	{
-		Runner runner = TestHost.Start(null);
-		GameDataModel.setAudioFX(true);
-		runner.Load(scene);
-		return runner;
+		return TestHost.Start(scene);
 	}
 
 	static T Get<T> (string name) where T : Component { return Runner.Find(name).GetComponent<T>(); }
