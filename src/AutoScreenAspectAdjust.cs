@@ -37,7 +37,7 @@ public class AutoScreenAspectAdjust : MonoBehaviour
     {
 		float screenAspect = (float)Screen.width / (float)Screen.height;
         float minValue = float.MaxValue;
-        int closestValue = 0;
+        int closestIndex = 0;
 
         // Ties keep the earlier entry because the comparison is strict.
         for(int i = 0; i < (int)Aspect.COUNT; i++)
@@ -46,10 +46,10 @@ public class AutoScreenAspectAdjust : MonoBehaviour
             if(val < minValue) 
             {
                 minValue = val;
-                closestValue = i;
+                closestIndex = i;
             }
         }
 
-        return (Aspect)closestValue;
+        return (Aspect)closestIndex;
     }
 }

@@ -38,36 +38,36 @@ public class AutoSetGUI : MonoBehaviour
 		// Half-height times aspect is half-width: size 1 and aspect 1.5 put the corners at ±1.5,
 		// ±1.
 		float height = camera.orthographicSize;
-		float width = camera.aspect;
+		float aspect = camera.aspect;
 		
 		switch(alignement)
 		{
 		case Alignement.UpperLeft:
-			transform.localPosition = new Vector3(-height * width, height, 0);
+			transform.localPosition = new Vector3(-height * aspect, height, 0);
 			break;
 		case Alignement.UpperCenter:
 			transform.localPosition = new Vector3(0, height, 0);
 			break;
 		case Alignement.UpperRight:
-			transform.localPosition = new Vector3(height * width, height, 0);
+			transform.localPosition = new Vector3(height * aspect, height, 0);
 			break;
 		case Alignement.CenterLeft:
-			transform.localPosition = new Vector3(-height * width, 0, 0);
+			transform.localPosition = new Vector3(-height * aspect, 0, 0);
 			break;
 		case Alignement.CenterCenter:
 			transform.localPosition = new Vector3(0, 0, 0);
 			break;
 		case Alignement.CenterRight:
-			transform.localPosition = new Vector3(height * width, 0, 0);
+			transform.localPosition = new Vector3(height * aspect, 0, 0);
 			break;
 		case Alignement.LowerLeft:
-			transform.localPosition = new Vector3(-height * width, -height, 0);
+			transform.localPosition = new Vector3(-height * aspect, -height, 0);
 			break;
 		case Alignement.LowerCenter:
 			transform.localPosition = new Vector3(0, -height, 0);
 			break;
 		case Alignement.LowerRight:
-			transform.localPosition = new Vector3(height * width, -height, 0);
+			transform.localPosition = new Vector3(height * aspect, -height, 0);
 			break;
 		}
 		

@@ -22,7 +22,7 @@ public class BeatBoxFeedback : Observer
 	void Start () 
 	{
 		instrument = GameController.Instance.sheetManager.sheet.channels[channel].instrument;
-		instrument.addOberver(this);
+		instrument.addObserver(this);
 		originalScale = transform.localScale;
 	}
 
@@ -34,9 +34,9 @@ public class BeatBoxFeedback : Observer
 
 		renderer.material.color=Color.Lerp(minColor,maxColor,volume);
 
-		Vector3 sPos = transform.localScale;
-		sPos.x=Mathf.Lerp(0,originalScale.x,percent);
-		transform.localScale=sPos;
+		Vector3 scale = transform.localScale;
+		scale.x=Mathf.Lerp(0,originalScale.x,percent);
+		transform.localScale=scale;
 	}
 	
 }

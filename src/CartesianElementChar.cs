@@ -20,7 +20,7 @@ public class CartesianElementChar  : CartesianElement {
 	const KeyCode LEFT_KEY = KeyCode.A;
 	const float maxDownSpeed = -9;
 	const float charMaxVelocity = 20;
-	const float rayCastLenght = .5f;
+	const float rayCastLength = .5f;
 	const float RAYCAST_OFFSET = .2f;
 	const int MAX_JUMPS = 1;
 	const float CHAR_DESACCELERATION_TRESHOLD = 0.1f;
@@ -329,7 +329,7 @@ public class CartesianElementChar  : CartesianElement {
 			runValue = r;
 		}
 		
-		confgiureTrailBySpeed(r);
+		configureTrailBySpeed(r);
 		
 	}
 	
@@ -557,7 +557,7 @@ public class CartesianElementChar  : CartesianElement {
 		// Cleared on every ground check, so a miss also drops the platform flag.
 		isOnPlatform = false;
 		
-		if(Physics.Raycast(ray, out hit, rayCastLenght*0.8f, layer.value)){
+		if(Physics.Raycast(ray, out hit, rayCastLength*0.8f, layer.value)){
 			collisionPoint = hit.point;
 			CartesianElement e = hit.collider.gameObject.GetComponent<CartesianElement>();
 			if(e is CartesianMovingPlatformMirror) e = ((CartesianMovingPlatformMirror)e).cmp;
@@ -669,11 +669,11 @@ public class CartesianElementChar  : CartesianElement {
 		charPositionOnPlatform = (charX - left) / width;
 	}
 	
-	void confgiureTrailBySpeed(float speed){
+	void configureTrailBySpeed(float speed){
 		
 		// The trail turns on only when the absolute run input exceeds 0.8.
-		bool state = (speed < -.8f || .8f < speed);
-		trailController.updateState(state);
+		bool trailOn = (speed < -.8f || .8f < speed);
+		trailController.updateState(trailOn);
 		
 	}
 	

@@ -17,12 +17,12 @@ public class CartesianMovement : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		calculeCenter();
+		calculateCenter();
 		newPos = transform.position;
         lastAxis = axis;
 	}
 	
-	void calculeCenter()
+	void calculateCenter()
 	{
 		if(axis == 0) //x
 		{
@@ -46,15 +46,15 @@ public class CartesianMovement : MonoBehaviour
 		// Changing the axis at runtime re-centres on the current position.
 		if(lastAxis != axis)
 		{
-			calculeCenter();
+			calculateCenter();
 			lastAxis = axis;
 		}
 		
-		calculeNextPostiton();
+		calculateNextPosition();
 		transform.position = newPos;
 	}
 	
-	void calculeNextPostiton()
+	void calculateNextPosition()
 	{
 		if(axis == 0) //x
 		{

@@ -91,11 +91,11 @@ public class CartesianMovingPlatform:CartesianElement {
     GameObject boxleft = new GameObject("BoxLeft");
     GameObject boxright = new GameObject("BoxRight");
     
-    CartesianMovingPlatformMirror leftbox = boxleft.AddComponent<CartesianMovingPlatformMirror>();
-    CartesianMovingPlatformMirror rightbox = boxright.AddComponent<CartesianMovingPlatformMirror>();
+    CartesianMovingPlatformMirror leftMirror = boxleft.AddComponent<CartesianMovingPlatformMirror>();
+    CartesianMovingPlatformMirror rightMirror = boxright.AddComponent<CartesianMovingPlatformMirror>();
     
-    leftbox.cartesianPlanet = this.cartesianPlanet;
-    rightbox.cartesianPlanet = this.cartesianPlanet;
+    leftMirror.cartesianPlanet = this.cartesianPlanet;
+    rightMirror.cartesianPlanet = this.cartesianPlanet;
     
     boxleft.transform.parent = this.transform;
     boxright.transform.parent = this.transform;
@@ -115,8 +115,8 @@ public class CartesianMovingPlatform:CartesianElement {
     leftcol.gameObject.layer = LayerMask.NameToLayer("Colliders");
     rightcol.gameObject.layer = LayerMask.NameToLayer("Colliders");
     
-    leftbox.cmp = this;
-    rightbox.cmp = this;
+    leftMirror.cmp = this;
+    rightMirror.cmp = this;
     }
 
 

@@ -70,9 +70,9 @@ public class CartesianPlatform:CartesianElement {
 		for(int i=0; i<numberOfChildren; i++)
 		{
 			//position childs 
-			CartesianElement go = children[i]; 
+			CartesianElement child = children[i]; 
 			
-			go.transform.position = getChildPosition(i);
+			child.transform.position = getChildPosition(i);
 			
 		}
 	
@@ -188,7 +188,7 @@ public class CartesianPlatform:CartesianElement {
 		Gizmos.DrawCube(transform.position, box.size); 
 		
 		
-		genereateRigidChildrenGizmos();
+		generateRigidChildrenGizmos();
 		
 	}
 	
@@ -198,7 +198,7 @@ public class CartesianPlatform:CartesianElement {
 	
 	//--------------------GIZMOS-----------------------------
 	
-	private void genereateRigidChildrenGizmos(){
+	private void generateRigidChildrenGizmos(){
 		
 		for(int i=0; i<numberOfChildren; i++){
 			

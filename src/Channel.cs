@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class Channel
 {
     List<Sample> samples = new List<Sample>();
-    int lastNoteIndex = 0;
+    int nextSampleIndex = 0;
 
     public Instrument instrument;
     public float delayTime;
@@ -17,16 +17,16 @@ public class Channel
         currentTime+=Time.deltaTime;
 
         // At most one sample fires per frame, and samples must be added in initTime order.
-        if (lastNoteIndex < samples.Count
-            && samples[lastNoteIndex].initTime <= currentTime)
+        if (nextSampleIndex < samples.Count
+            && samples[nextSampleIndex].initTime <= currentTime)
         {
-            instrument.onStart(samples[lastNoteIndex]);
-            lastNoteIndex++;
+            instrument.onStart(samples[nextSampleIndex]);
+            nextSampleIndex++;
             // Looping restarts the clock at resetTime. With the default of -10 and a first sample
             // at 0, there is a 10-second gap.
-            if (isLoop && lastNoteIndex >= samples.Count)
+            if (isLoop && nextSampleIndex >= samples.Count)
             {
-                lastNoteIndex = 0;
+                nextSampleIndex = 0;
                 currentTime = resetTime;
             }
         }

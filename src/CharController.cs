@@ -268,9 +268,9 @@ public class CharController : MonoBehaviour
 	/// </summary>
 	void scaleColliderByHeight ()
 	{
-		float height = 2*Mathf.PI*this.height;
+		float circumference = 2*Mathf.PI*this.height;
         float diameter = 2f*Mathf.PI/colliderRadius;
-		float scFactor = height / diameter;
+		float scFactor = circumference / diameter;
 		float radius = colliderRadius / scFactor;
 		
 		// Direction 1 is the Y axis.

@@ -60,9 +60,9 @@ public class FruitController : GameElement
         cartesianFruits = PlanetGameController.Instance.worldController.cartesianPlanet.GetComponentsInChildren<CartesianFruit>();
         // Bubble sort by x, so ids run from left to right; fruit with equal x keep their found
         // order.
-        for (int maxLength = 1; maxLength < cartesianFruits.Length; maxLength++)
+        for (int pass = 1; pass < cartesianFruits.Length; pass++)
         {
-            for (int i = 0; i < cartesianFruits.Length - maxLength; i++)
+            for (int i = 0; i < cartesianFruits.Length - pass; i++)
             {
                 if (cartesianFruits[i].transform.position.x > cartesianFruits[i+1].transform.position.x)
                 {

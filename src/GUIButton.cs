@@ -28,18 +28,14 @@ public class GUIButton : Touchable
 	
 	public override void doingPreActionBehavior()
 	{
-		float currentTime=Time.realtimeSinceStartup-iniTime;
+		float elapsed=Time.realtimeSinceStartup-iniTime;
 
 		// duration is never assigned here, so it stays 0 and the pre-action ends on the next
 		// check.
-		if(currentTime>duration)
+		if(elapsed>duration)
 		{
 			onPreActionDone();
 			setWaitingTouchState();
-		}else
-		{
-			float deltaTime=Time.realtimeSinceStartup-lastTime;
-
 		}
 
 	}

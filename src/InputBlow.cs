@@ -77,25 +77,25 @@ public class InputBlow : ActionTrigger
     {
         // Reads the whole one-second looping buffer every frame. At 44100 Hz and one channel, that
         // is 44100 samples.
-        float[] spectrum = new float[audio.clip.samples * audio.clip.channels];
-        audio.clip.GetData(spectrum, 0);
+        float[] samples = new float[audio.clip.samples * audio.clip.channels];
+        audio.clip.GetData(samples, 0);
 		
         // Without data the mean below would divide by zero.
-        if (spectrum.Length == 0) {
+        if (samples.Length == 0) {
             return false;
         }
 		
         float mean = 0f;
         float max = float.MinValue;
-        for (int i = 0; i < spectrum.Length; ++i) {
+        for (int i = 0; i < samples.Length; ++i) {
             // Absolute values keep the positive and negative halves of the waveform from
             // cancelling in the mean.
-            float a = amplitude(spectrum[i]);
+            float a = amplitude(samples[i]);
             mean += a;
             max = Mathf.Max(max, a);
         }
 		
-        mean /= spectrum.Length;
+        mean /= samples.Length;
         debug(max, mean);
 		
         return mean > BLOW_VOLUME_TRESHOLD;

@@ -32,7 +32,7 @@ public abstract class Instrument
 		channel = ch;
 	}
 
-    public void addOberver(Observer o)
+    public void addObserver(Observer o)
     {
         observers.Add(o);
     }

@@ -20,7 +20,7 @@ public class PaletteEditor : MonoBehaviour
 
     public void load()
     {
-        GameObject pallete = GameObject.Find("PaletteEditor");
+        GameObject palette = GameObject.Find("PaletteEditor");
         // Integer division before the float assignment, e.g. width 100 and size 8 give 12, not
         // 12.5.
         tileHeight = height / size;
@@ -38,7 +38,7 @@ public class PaletteEditor : MonoBehaviour
                 if (GameObject.Find(name) == null) {
                     GameObject tile = null;
                     tile = new GameObject(name);
-                    tile.transform.parent = pallete.transform;
+                    tile.transform.parent = palette.transform;
                     tile.transform.position = startPos;
                     TileType tt = tile.AddComponent<TileType>();
                     MeshRenderer mr = tile.AddComponent<MeshRenderer>();

@@ -284,9 +284,9 @@ public class PlanetGameController : MonoBehaviour
         // the list depends on GameDataModel.
         GameDataModel.unlockLevel(levelIdx + 1);
 
-        Dictionary<string, string> testDictionary = new Dictionary<string, string>();
-        testDictionary["numberOfRecollectedFruits"] = fruitController.shipFruits.ToString();
-        FlurryBinding.logEventWithParameters("onWin_" + getCurrentLevelName(), testDictionary, true);
+        Dictionary<string, string> eventParams = new Dictionary<string, string>();
+        eventParams["numberOfRecollectedFruits"] = fruitController.shipFruits.ToString();
+        FlurryBinding.logEventWithParameters("onWin_" + getCurrentLevelName(), eventParams, true);
 
 		// Review prompt only after these three level indices.
 		if(levelIdx == 9 || levelIdx == 22 || levelIdx == 29 )
@@ -300,9 +300,9 @@ public class PlanetGameController : MonoBehaviour
 
         deadCounter.incCounter();
 
-        Dictionary<string, string> testDictionary = new Dictionary<string, string>();
-        testDictionary["killerId"] = killerId.ToString();
-        FlurryBinding.logEventWithParameters("onDie_" + getCurrentLevelName(), testDictionary, true);
+        Dictionary<string, string> eventParams = new Dictionary<string, string>();
+        eventParams["killerId"] = killerId.ToString();
+        FlurryBinding.logEventWithParameters("onDie_" + getCurrentLevelName(), eventParams, true);
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ public class PolarCloud : PolarElement
         // Static clouds keep the position set by reset and skip per-frame placement.
         if (isStatic) return;
 
-	    moveToWorlPosition();
+	    moveToWorldPosition();
 	    orientateAsBillboard();
 	}
 
@@ -66,7 +66,7 @@ public class PolarCloud : PolarElement
         isTrailDisabled = true;
         currentTime = trailResetTime;
 
-        moveToWorlPosition();
+        moveToWorldPosition();
         orientateAsBillboard();
     }
 

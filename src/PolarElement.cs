@@ -31,7 +31,7 @@ public class PolarElement : GameElement
 		return polarPlanet.cartesianPlanet.cartesianToPolar(cartesianElement.transform.position);
 	}
 
-	public void moveToWorlPosition()
+	public void moveToWorldPosition()
 	{
 		transform.position = getWorldPosition();
 	}
@@ -46,13 +46,13 @@ public class PolarElement : GameElement
 
 	public override void reset()
 	{
-		moveToWorlPosition();
+		moveToWorldPosition();
 	}
 
 	public override void update()
 	{
 		if (isStatic) return;
 
-		moveToWorlPosition();
+		moveToWorldPosition();
 	}
 }

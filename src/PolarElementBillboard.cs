@@ -7,7 +7,7 @@ public class PolarElementBillboard : PolarElement
 {
 	public override void reset()
 	{
-		moveToWorlPosition();
+		moveToWorldPosition();
 		orientateAsBillboard();
 	}
 
@@ -15,7 +15,7 @@ public class PolarElementBillboard : PolarElement
 	{
 		if (isStatic) return;
 
-		moveToWorlPosition();
+		moveToWorldPosition();
 		orientateAsBillboard();
 	}
 }

@@ -14,7 +14,7 @@ public class PolarElementChar : PolarElement {
 	
 	public override void update(){
 		
-		moveToWorlPosition();
+		moveToWorldPosition();
 		orientateAsBillboard();
 		
 	}

@@ -69,7 +69,7 @@ public class PolarEnemyBlock : PolarElementBillboard
 
     public override void reset()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
         orientateAsBillboard();    
     }
 }

@@ -8,7 +8,7 @@ public class PolarEnemyFollower : PolarElementBillboard
 
     public override void reset()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
         orientateAsBillboard();
     }
 }

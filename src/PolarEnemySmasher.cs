@@ -7,7 +7,7 @@ public class PolarEnemySmasher : PolarElementBillboard
 {
     public override void reset()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
         orientateAsBillboard();
     }
 }

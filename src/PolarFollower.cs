@@ -8,11 +8,11 @@ public class PolarFollower : PolarElement
 
     public override void update()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
     }
 
     public override void reset()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
     }
 }

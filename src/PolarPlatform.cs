@@ -7,7 +7,7 @@ public class PolarPlatform : PolarElement
 {
     public override void update()
     {
-        moveToWorlPosition();
+        moveToWorldPosition();
         orientateAsBillboard();
     }
 }

@@ -17,7 +17,7 @@ public class PolarSpring : PolarElementBillboard
 	/// Springs are placed once at reset rather than every frame.
 	/// </summary>
 	public override void reset(){
-		moveToWorlPosition();
+		moveToWorldPosition();
 		orientateAsBillboard();
 	}
 

@@ -6,7 +6,7 @@ public class PolarStructure: PolarElement {
 	/// Positioned once at reset, not every frame.
 	/// </summary>
 	public override void reset(){
-		moveToWorlPosition();
+		moveToWorldPosition();
 		orientateAsBillboard();
 	}
 

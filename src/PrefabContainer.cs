@@ -43,7 +43,7 @@ public class PrefabContainer : MonoBehaviour
 	
 	public Object getPolarPrefabByName(string prefabName)
 	{
-		return this.getPrefabFromListByName(polarPrefabs, POLAR_PREFIX + getCannonicalNameFromCartesian(prefabName));
+		return this.getPrefabFromListByName(polarPrefabs, POLAR_PREFIX + getCanonicalNameFromCartesian(prefabName));
 	}
 	
 	//----
@@ -75,20 +75,20 @@ public class PrefabContainer : MonoBehaviour
 		return null;	
 	}
 	
-	private string getCannonicalNameFromCartesian(string name)
+	private string getCanonicalNameFromCartesian(string name)
 	{
 		// Replace removes every occurrence of the prefix, not only a leading one.
 		return name.Replace(CARTESIAN_PREFIX, string.Empty);
 	}
 	
-	private string getCannonicalNameFromPolar(string name)
+	private string getCanonicalNameFromPolar(string name)
 	{
 		return name.Replace(POLAR_PREFIX, string.Empty);
 	}
 	
 	private bool compareCartesianAndPolar(string cartesianName, string polarName)
 	{
-		return this.getCannonicalNameFromCartesian(cartesianName) == this.getCannonicalNameFromPolar(polarName);
+		return this.getCanonicalNameFromCartesian(cartesianName) == this.getCanonicalNameFromPolar(polarName);
 	}
 	
 }

@@ -21,7 +21,7 @@ public class SamplerFeedback : Observer
 	{
 		// channel has to be a valid index into the sheet's channels by the time Start runs.
 		instrument = GameController.Instance.sheetManager.sheet.channels[channel].instrument;
-		instrument.addOberver(this);
+		instrument.addObserver(this);
 		originalScale = transform.localScale;
 		originalPosition = transform.position;
 	}
@@ -40,15 +40,15 @@ public class SamplerFeedback : Observer
 		
 		renderer.material.color=Color.Lerp(minColor,maxColor,volume);
 		
-		Vector3 sPos = transform.localScale;
+		Vector3 scale = transform.localScale;
 		// The 0.1 minimum keeps the bar from vanishing at zero progress.
-		sPos.x=Mathf.Lerp(0.1f,originalScale.x,percent);
-		transform.localScale=sPos;
+		scale.x=Mathf.Lerp(0.1f,originalScale.x,percent);
+		transform.localScale=scale;
 		
 		Vector3 pos = transform.position;
 		// Moves the centre so the left edge stays put. For example, with scale 2 and percent 0.5,
 		// x becomes 1.05 and the centre shifts by -0.475.
-		pos.x=originalPosition.x+(sPos.x*0.5f-originalScale.x*0.5f);
+		pos.x=originalPosition.x+(scale.x*0.5f-originalScale.x*0.5f);
 		transform.position = pos;
 	}
 	

@@ -6,7 +6,7 @@ using UnityEngine;
 public class SeedGroup : MonoBehaviour {
 
     public FruitController fruitController; 
-    private const float GIZMO_RADIUS = 0.2f; 
+    private const float GIZMO_ALPHA = 0.2f; 
     
     void OnTriggerEnter(Collider other){
 		if (other.gameObject.layer == LayerMask.NameToLayer ("Character")) {
@@ -17,8 +17,7 @@ public class SeedGroup : MonoBehaviour {
     
     	void OnDrawGizmos(){
 		
-		// Alpha reuses the radius constant, giving 0.2 opacity.
-		Gizmos.color = new Color (255, 0, 0, GIZMO_RADIUS);
+		Gizmos.color = new Color (255, 0, 0, GIZMO_ALPHA);
 		Gizmos.DrawCube (this.transform.position, this.transform.localScale); // Scale should be unit one 
 		
 	}

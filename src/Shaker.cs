@@ -21,7 +21,7 @@ public class Shaker : MonoBehaviour {
 	private float currentTime;
 	private float shakingTime;
 
-	private Vector3 originaPos;
+	private Vector3 originalPos;
 
 	void Start () {
 		state = State.IDLE;
@@ -52,7 +52,7 @@ public class Shaker : MonoBehaviour {
 		}
 		else {
 			// Shake strength follows an EaseOutCubic curve over shakingTime. Offsets are measured
-			// from originaPos and scaled by deltaTime, so they do not accumulate.
+			// from originalPos and scaled by deltaTime, so they do not accumulate.
 			float scale = Equations.ChangeFloat ( currentTime, 0f, 1f, shakingTime, Ease.EaseOutCubic );
 			shake ( 1f * scale );
 		}
@@ -65,7 +65,7 @@ public class Shaker : MonoBehaviour {
 		}
 		else {
 			// This jitter adds onto the current position, so x drifts as a random walk instead of
-			// returning to originaPos.
+			// returning to originalPos.
 			shakeX ( 1f );
 		}
 
@@ -80,7 +80,7 @@ public class Shaker : MonoBehaviour {
 		this.shakingTime = shakingTime;
 		currentTime = 0f;
 
-		originaPos = transform.position;
+		originalPos = transform.position;
 	}
 
 	public void onFall () {
@@ -105,7 +105,7 @@ public class Shaker : MonoBehaviour {
 		float delta_x = Random.Range ( -intensity, intensity ) * Time.deltaTime;
 		float delta_y = Random.Range ( -intensity, intensity ) * Time.deltaTime;
 		
-		transform.position = originaPos + new Vector3 ( delta_x, delta_y, 0f );
+		transform.position = originalPos + new Vector3 ( delta_x, delta_y, 0f );
 	}
 
 	private void shakeX ( float intensity ) {

@@ -62,10 +62,10 @@ public class TouchZoneConfig : MonoBehaviour {
     /// activeInstrument must be assigned before the first swap, because the old one is deactivated
     /// first.
     /// </summary>
-    private void changeInstrument(GameObject newIntrument)
+    private void changeInstrument(GameObject newInstrument)
     {
         activeInstrument.SetActiveRecursively(false);
-        activeInstrument = newIntrument;
+        activeInstrument = newInstrument;
 
         activeInstrument.SetActiveRecursively(true);
 
