@@ -56,8 +56,7 @@ public class AnimationController : MonoBehaviour {
 	
 	void playSprites(){
 		// Throws if no child sprite has this exact name.
-		AnimatedSprite aSprite = atlases[curAnimation];
-		aSprite.OnFXStart();
+		atlases[curAnimation].OnFXStart();
 	}
 	
 }

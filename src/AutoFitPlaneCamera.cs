@@ -18,8 +18,6 @@ public class AutoFitPlaneCamera : MonoBehaviour
 		float height = Camera.mainCamera.orthographicSize * 2.0f;
 		float aspect = Camera.mainCamera.aspect;
 		
-		BoxCollider collider = GetComponent<BoxCollider>();
-		
 		// Half the view: orthographicSize 5 and aspect 1.5 give 7.5 by 5.
 		transform.localScale = new Vector3(height * aspect * factor, height * factor, 0);
 	}

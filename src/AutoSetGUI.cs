@@ -30,8 +30,6 @@ public class AutoSetGUI : MonoBehaviour
 	
 	private void fit()
 	{
-		Vector3 lp = transform.localPosition;
-		
 		// Uses PlanetGameController's GUI camera, not the camera field.
 		Camera camera = PlanetGameController.Instance.GUICamera;
 		

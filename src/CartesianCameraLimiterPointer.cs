@@ -31,9 +31,7 @@ public class CartesianCameraLimiterPointer : CartesianElement {
 		// The cube sits a further X_MARGIN to the left, so it stays apart from the limiter marker.
 		Vector3 p2 = transform.position - Vector3.right * CartesianCameraLimiter.X_MARGIN;
 		
-		Color _color = Color.yellow;
-		
-		Gizmos.color = _color;
+		Gizmos.color = Color.yellow;
 		Gizmos.DrawCube( p2, Vector3.one * .5f);
 		Gizmos.DrawLine(p,p2);
 	}

@@ -257,9 +257,6 @@ public class CartesianElementChar  : CartesianElement {
 		if(isJumpPressed && canJump){
 			performTakeOff();
 		}else if(isFallingVelocity){
-			
-			float charRelativePosition = transform.position.y - yOnJump;
-			
 			performFall();
 		}
 
@@ -546,7 +543,7 @@ public class CartesianElementChar  : CartesianElement {
 		// Casts down 0.4 units (0.5 × 0.8) from just above the feet, only against the Colliders
 		// layer. Only CartesianElementCollider, CartesianPlatform or a moving platform (through its
 		// seam mirrors too) count as ground, and each snaps the character on top.
-		LayerMask layer = (LayerMask)(1 << LayerMask.NameToLayer("Colliders"));
+		LayerMask layer = 1 << LayerMask.NameToLayer("Colliders");
 		
 		Vector3 raycastOrigin = transform.position - transform.up*COLLIDER_HEIGHT*.5f + transform.up*RAYCAST_OFFSET;
 		

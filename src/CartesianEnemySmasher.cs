@@ -41,9 +41,7 @@ public class CartesianEnemySmasher : CartesianKiller
                 // The box is resized before drawing so the preview matches what play would use.
                 resizeCollider();
 
-                Color c = new Color(0.0f, 0.0f, 0.0f, 0.3f);
-                Gizmos.color = c;
-                Gizmos.color = c;
+                Gizmos.color = new Color(0.0f, 0.0f, 0.0f, 0.3f);
 
                 Gizmos.DrawCube(transform.position, box.size);
             }

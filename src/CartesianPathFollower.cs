@@ -172,7 +172,7 @@ public class CartesianPathFollower : CartesianElement
                 currentTime = totalTime;
             }
 
-            deltaMov = (float)Equations.ChangeFloat(currentTime, 0.0f, 1.0f, totalTime, ease);
+            deltaMov = Equations.ChangeFloat(currentTime, 0.0f, 1.0f, totalTime, ease);
 
             // The change in position per step is kept as the velocity given to riders through
             // getVelocity.
@@ -304,8 +304,6 @@ public class CartesianPathFollower : CartesianElement
     {
         Vector3 pos = transform.position;
         Vector3 nextW = waypoints[currentWaypoint].transform.position;
-        Vector3.Distance(pos, nextW);
-
         return Vector3.Distance(pos, nextW);
     }
 

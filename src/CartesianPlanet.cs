@@ -73,7 +73,7 @@ public class CartesianPlanet : GameElement
 		get {
 			//W = 2*pi*r
 			//W/cols = tileWidth
-			return ((float)cols*tileWidth)/(2*Mathf.PI);
+			return (cols*tileWidth)/(2*Mathf.PI);
 		}
 	}
 	
@@ -110,8 +110,7 @@ public class CartesianPlanet : GameElement
 	{
 		singleton = this;
 		
-		GameObject levelEditorLoader = null;
-		levelEditorLoader = GameObject.Find("LevelEditorLoader");
+		GameObject levelEditorLoader = GameObject.Find("LevelEditorLoader");
 		
 		if(levelEditorLoader != null)
 		{
@@ -263,17 +262,14 @@ public class CartesianPlanet : GameElement
     /// </summary>
     void assignIdsToEnemies()
     {
-        CartesianKiller[] killers;
         // Only active killers are found here, unlike the element list.
-        killers = GetComponentsInChildren<CartesianKiller>();
+        CartesianKiller[] killers = GetComponentsInChildren<CartesianKiller>();
 		
         for (int top = 1; top < killers.Length; top++)
             for (int j = 0; j < killers.Length - top; j++)
                 if (killers[j].transform.position.x > killers[j + 1].transform.position.x)
                 {
-                    CartesianKiller temp;
-					
-                    temp = killers[j];
+                    CartesianKiller temp = killers[j];
                     killers[j] = killers[j + 1];
                     killers[j + 1] = temp;
                 }

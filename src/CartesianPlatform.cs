@@ -213,8 +213,6 @@ public class CartesianPlatform:CartesianElement {
 		// Color components are in 0–1, so 255 saturates to full red.
 		Color c = new Color(255, 0, 0); 
 		c.a = 0.3f; 
-		Gizmos.color = c; 		
-		
 		Gizmos.color = c;
 		
 		Gizmos.DrawCube(pos, new Vector3(0.1f, 0.1f, 0.1f)); 

@@ -12,8 +12,7 @@ public class CreatorPolarFruit : PolarCreator {
 	
 	protected override PolarElement create ()
 	{
-        GameObject obj = newInstance();
-        PolarFruit polarFruit = obj.GetComponent<PolarFruit>();
+        PolarFruit polarFruit = newInstance().GetComponent<PolarFruit>();
 
         CartesianFruit cartesianFruit = cartesianElement as CartesianFruit;
         // Back link is set here, which is why the source's polarFruit may be null until this runs.

@@ -115,7 +115,7 @@ public class GUIButtonHoverReleaseSwipe : ActionTrigger
 
 
 		// Pauses the controller's own movement while the finger holds the strip.
-		levelController.GetComponent<LevelController>().isMovementActive = false;
+		levelController.isMovementActive = false;
 		state = State.HOVER;
 		currentFingerId=fingerId;
 

@@ -11,6 +11,6 @@ public class KGUIText : KGUI {
 	void Update () {
 		// Scales the font against a 960-pixel-wide screen: at 480 pixels wide, size 20 becomes 20
 		// / (960 / 480) = 10.
-		gameObject.guiText.fontSize = (int)(initialFontSize/((float)960/(float)Screen.width));
+		gameObject.guiText.fontSize = (int)(initialFontSize/((float)STANDARD_WIDTH/Screen.width));
 	}
 }

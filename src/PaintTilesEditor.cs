@@ -38,8 +38,7 @@ public class PaintTilesEditor : MonoBehaviour
                 string name = indexToGameObjectName(i, j);
                 // Existing tiles are kept, so calling load again only fills gaps.
                 if (GameObject.Find(name) == null) {
-                    GameObject tile = null;
-                    tile = new GameObject(name);
+                    GameObject tile = new GameObject(name);
                     tile.transform.parent = tileMap.transform;
                     tile.transform.position = startPos;
                     TileType tileType = tile.AddComponent<TileType>();

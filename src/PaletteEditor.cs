@@ -36,8 +36,7 @@ public class PaletteEditor : MonoBehaviour
                 // The name uses (j, i), so the first part counts rows and the second columns.
                 string name = indexToGameObjectName(j, i);
                 if (GameObject.Find(name) == null) {
-                    GameObject tile = null;
-                    tile = new GameObject(name);
+                    GameObject tile = new GameObject(name);
                     tile.transform.parent = palette.transform;
                     tile.transform.position = startPos;
                     TileType tt = tile.AddComponent<TileType>();

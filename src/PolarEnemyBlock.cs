@@ -60,7 +60,7 @@ public class PolarEnemyBlock : PolarElementBillboard
 
         // Uses deltaTime inside FixedUpdate, which Unity reports as the fixed step there.
         currentTime += Time.deltaTime * sign;
-        float newSize = (float)Equations.ChangeFloat(currentTime, minSize, sizeIncrement, animationTime, Ease.EaseInOutSine);
+        float newSize = Equations.ChangeFloat(currentTime, minSize, sizeIncrement, animationTime, Ease.EaseInOutSine);
 
         transform.localScale = new Vector3(newSize, newSize, newSize);
         body.transform.Rotate(rotation);

@@ -86,28 +86,18 @@ public class SheetManager
         }
         if(instrumentName == "Sampler") {
             string[] subTokens = tokens[3].Split('=');
-            string sampleName;
-            sampleName = subTokens[1];
-            addSampler(ch, instrumentName, sampleName);
+            addSampler(ch, instrumentName, subTokens[1]);
         }
     }
 
 
     public void addBeatBox(Channel ch, string instrumentName, float _dur, float deltaVolume) {
-        Instrument instrument = null;
-
-        instrument = new BeatBox(_dur, deltaVolume);
-
-        ch.addInstrument(instrument);
+        ch.addInstrument(new BeatBox(_dur, deltaVolume));
     }
 
 
     public void addSampler(Channel ch, string instrumentName, string sampleName) {
-        Instrument instrument = null;
-
         Sample sample = new Sample(0, sampleName, GameController.Instance.audioFXController);
-        instrument = new Sampler(sample);
-
-        ch.addInstrument(instrument);
+        ch.addInstrument(new Sampler(sample));
     }
 }

@@ -161,11 +161,10 @@ public class TileMesh {
 
 		Vector3 pos0 = createVtxByTileCoord( i, 0 ) - horizontalEpsilon - verticalEpsilon;
 		Vector3 pos1 = createVtxByTileCoord( i + 1, 0 ) + horizontalEpsilon - verticalEpsilon;
-		Vector3 pos2 = new Vector3 (0f, 0f, 0f);
 
 		pos0 += cartesianPlanet.groundCenter;
 		pos1 += cartesianPlanet.groundCenter;
-		pos2 = polarPlanet.center;
+		Vector3 pos2 = polarPlanet.center;
 		
 		vertices[vtxCount] = polarPlanet.polarToWorld( 
 			cartesianPlanet.cartesianToPolar( pos0 ) );
