@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public static class PlayScenes
 {
-	public const int Levels = 30;
 	static GameObject polarFruit, polarShip, polarCloud, polarStructure;
 
 	public static void Register ()
@@ -26,7 +25,7 @@ public static class PlayScenes
 		polarStructure = Build.Prefab(P, "PolarStructure", go => { Build.Renderer(go); Build.Add<PolarPlatform>(go); });
 		PlayPieces.RegisterPrefabs();
 		Engine.RegisterScene("CartesianPlanetController", Play);
-		for (int i = 0; i < Levels; i++) {
+		for (int i = 0; i < GameDataModel.NUM_LEVELS; i++) {
 			int n = i;
 			Engine.RegisterScene(LevelName(n), () => Level(n, 1 + n % 3, System.Math.Max(1, 1 + n % 3 - n / 20), 100 - n % 4 * 6));
 		}
@@ -86,8 +85,8 @@ public static class PlayScenes
 		Transform r = root.transform;
 		var game = Build.Add<PlanetGameController>(root);
 		game.atlas = Build.Mat("Atlas");
-		game.levelNameList = new string[Levels];
-		for (int i = 0; i < Levels; i++) game.levelNameList[i] = LevelName(i);
+		game.levelNameList = new string[GameDataModel.NUM_LEVELS];
+		for (int i = 0; i < GameDataModel.NUM_LEVELS; i++) game.levelNameList[i] = LevelName(i);
 
 		var ch = E<CartesianElementChar>("CartesianChar", r, 0f, 0f, c => {
 			c.gameObject.layer = LayerMask.NameToLayer("Character");

@@ -29,8 +29,8 @@ public static class Program
 	{
 		Engine.Reset();
 		Time.frameLength = 1f / 60f;
-		Screen.width = 960;
-		Screen.height = 640;
+		Screen.width = KGUI.STANDARD_WIDTH;
+		Screen.height = KGUI.STANDARD_HEIGHT;
 		LayerMask.layers["Colliders"] = 8;
 		LayerMask.layers["Character"] = 9;
 		LayerMask.layers["GUI"] = 10;

@@ -27,7 +27,7 @@ public class CartesianElementChar  : CartesianElement {
 	const float CHAR_DESACCELERATION = 18;
 	const float gravityForce = -20;
 	const float jumpSpace = 1.2f;
-	const float springSpace = 3;
+	const float springSpace = CartesianSpring.springForce;
 	const float jumpOverHead = .2f;
 	
 	public State state = State.FALLING;

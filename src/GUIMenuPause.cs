@@ -53,7 +53,7 @@ public class GUIMenuPause : GUIMenu
 	private void showNextLevel()
 	{
 		// The next-level button is shown only below level 30, meaning index 29 has none.
-		if (PlanetGameController.Instance.currentLevelIdx + 1 < 30)
+		if (PlanetGameController.Instance.currentLevelIdx + 1 < GameDataModel.NUM_LEVELS)
 		{
 			nextLevelButton.SetActiveRecursively(true);	
 		}

@@ -36,7 +36,7 @@ public class GUIMenuVictoryScreen : GUIMenu
 		}
 		
 		// The next level button is hidden after level 30.
-		if (PlanetGameController.Instance.currentLevelIdx+1 < 30)
+		if (PlanetGameController.Instance.currentLevelIdx+1 < GameDataModel.NUM_LEVELS)
 		{
 			nextLevelButton.SetActiveRecursively(true);
 		}

@@ -54,7 +54,7 @@ public class Shaker : MonoBehaviour {
 			// Shake strength follows an EaseOutCubic curve over shakingTime. Offsets are measured
 			// from originalPos and scaled by deltaTime, so they do not accumulate.
 			float scale = Equations.ChangeFloat ( currentTime, 0f, 1f, shakingTime, Ease.EaseOutCubic );
-			shake ( 1f * scale );
+			shake ( intensity * scale );
 		}
 	}
 
@@ -66,7 +66,7 @@ public class Shaker : MonoBehaviour {
 		else {
 			// This jitter adds onto the current position, so x drifts as a random walk instead of
 			// returning to originalPos.
-			shakeX ( 1f );
+			shakeX ( intensity );
 		}
 
 	}

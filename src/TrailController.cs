@@ -144,7 +144,7 @@ public class TrailController : MonoBehaviour {
 	
 	public void reset()
 	{
-		modifyTrails(0.0f);
+		modifyTrails(MIN_TIME);
 		state = State.DOWN;
 		currentTime = 0;
 	}
