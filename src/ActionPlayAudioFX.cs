@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Action play audio F.
+/// Action play audio FX.
 /// </summary>
 public class ActionPlayAudioFX : Action 
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Audio F.
+/// Audio FX controller.
 /// </summary>
 public class AudioFXController : MonoBehaviour
 {

@@ -10,7 +10,7 @@ public class CartesianFollower : CartesianElement
     /// </summary>
     public const float VERTICAL_BORDER = 1.5f;
     /// <summary>
-    /// Not used by the code shown here.
+    /// Not used.
     /// </summary>
     public const float FOLLOW_SPEEDUP = 1.1f;
 

@@ -39,7 +39,7 @@ public class CartesianPathFollower : CartesianElement
     float totalTime;
     Vector3 dir;
     /// <summary>
-    /// Not used by the code shown here.
+    /// Not used.
     /// </summary>
     float movFactor = 1.0f;
 
@@ -298,7 +298,7 @@ public class CartesianPathFollower : CartesianElement
 
 
     /// <summary>
-    /// Not used by the code shown here.
+    /// Not used.
     /// </summary>
     private float calculateDistance()
     {
