@@ -31,10 +31,10 @@ public static class Build
 	}
 
 	/// <summary>A renderer with a blank material and an empty mesh.</summary>
-	public static MeshRenderer Renderer (GameObject go, string material = null)
+	public static MeshRenderer Renderer (GameObject go, string materialName = null)
 	{
 		Add<MeshFilter>(go);
-		return Add<MeshRenderer>(go, r => r.sharedMaterial = Mat(material ?? go.name));
+		return Add<MeshRenderer>(go, r => r.sharedMaterial = Mat(materialName ?? go.name));
 	}
 
 	public static BoxCollider Box (GameObject go, float w, float h, bool trigger = false, float d = 1f)
@@ -45,9 +45,9 @@ public static class Build
 	/// <summary>A silent clip of the given length.</summary>
 	public static AudioClip Clip (string name, float length = 1f) { return AudioClip.Create(name, length); }
 
-	public static AudioSource Sound (GameObject go, string clip, float length = 1f, bool loop = false)
+	public static AudioSource Sound (GameObject go, string clipName, float length = 1f, bool loop = false)
 	{
-		return Add<AudioSource>(go, s => { s.clip = Clip(clip, length); s.loop = loop; });
+		return Add<AudioSource>(go, s => { s.clip = Clip(clipName, length); s.loop = loop; });
 	}
 
 	/// <summary>A camera, tagged MainCamera when it is the main one.</summary>

@@ -136,9 +136,9 @@ public class Runner
 	}
 
 	/// <summary>A caller's public call: OBJECT COMPONENT.METHOD [ARGS], the arguments read as the method's parameter types.</summary>
-	public static object Call (string objectName, string target, string[] args)
+	public static object Call (string objectName, string componentMethod, string[] args)
 	{
-		string[] parts = target.Split('.');
+		string[] parts = componentMethod.Split('.');
 		Component c = Find(objectName).GetComponents<Component>().First(k => k.GetType().Name == parts[0]);
 		MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
 			.First(k => k.Name == parts[1] && k.GetParameters().Length == args.Length);

@@ -50,7 +50,7 @@ public class PlayPiecesTests
 		return log.ToString();
 	}
 
-	static T C<T> (string name) where T : Component { return Runner.Find(name).GetComponent<T>(); }
+	static T Get<T> (string name) where T : Component { return Runner.Find(name).GetComponent<T>(); }
 
 	[Fact]
 	public void EveryKindOfKillerEndsTheRunAndTheFlashResetsTheLevel ()
@@ -59,7 +59,7 @@ public class PlayPiecesTests
 		var ids = log.Split('\n').Where(l => l.Contains("onDie_Level1")).Select(l => int.Parse(l.Split("killerId=")[1].Split('}')[0])).ToList();
 		Assert.Equal(10, ids.Count);
 		foreach (string k in new[] { "CartesianKillerRegion", "CartesianThorns", "CartesianEnemyBlock", "CartesianEnemySmasher", "CartesianEnemyFollower" })
-			Assert.Contains(C<CartesianKiller>(k).id, ids);
+			Assert.Contains(Get<CartesianKiller>(k).id, ids);
 		Assert.Contains("show CartesianFruit0\nCartesianFruit0 active=False", log);
 		Assert.True(Runner.Find("CartesianFruit0").activeSelf);
 		Assert.Equal(Runner.Find("StartPoint").transform.position.x, Runner.Find("CartesianChar").transform.position.x, 3);
@@ -76,7 +76,7 @@ public class PlayPiecesTests
 		Assert.Contains("show CartesianChar\nCartesianChar active=True position=(72.5, 5.1", log);
 		Assert.Contains("show CartesianChar\nCartesianChar active=True position=(64.5, 5.4", log);
 		Assert.Contains("state=JUMPING", log);
-		Assert.Equal(CartesianPathFollower.State.IDLE, C<CartesianPathFollower>("Lift").state);
+		Assert.Equal(CartesianPathFollower.State.IDLE, Get<CartesianPathFollower>("Lift").state);
 		Assert.Matches("Shaker: state=(SHAKING|FALLING)", log);
 		Assert.Equal(Runner.Find("LimiterPointerMIN").transform.position.y, Runner.Find("MinLimiter").transform.position.y, 3);
 		Assert.True(Runner.Find("CartesianOrbiter").transform.position.x < 56f);
@@ -95,8 +95,8 @@ public class PlayPiecesTests
 		Assert.Contains("currentLevelIdx=1", log);
 		Assert.Equal("AdventureMenu", AutoBridgeScene.sceneName);
 		// The level reached by next level is unlocked as it starts playing.
-		Assert.Equal("LevelBack", C<MeshRenderer>("Level2").sharedMaterial.name);
-		Assert.Equal("LevelLocked", C<MeshRenderer>("Level3").sharedMaterial.name);
+		Assert.Equal("LevelBack", Get<MeshRenderer>("Level2").sharedMaterial.name);
+		Assert.Equal("LevelLocked", Get<MeshRenderer>("Level3").sharedMaterial.name);
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
 		static readonly List<Touch> touches = new List<Touch>();
 		static bool mouseHeld, mouseDown, mouseUp;
-		static Collider mouseOver;
+		static Collider pressedCollider;
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration = new Vector3(0f, 0f, -1f);
 
@@ -48,13 +48,13 @@ namespace UnityEngine
 		{
 			if (mouseDown) {
 				Camera cam = Camera.main;
-				mouseOver = null;
-				if (cam != null && Physics.Raycast(cam.ScreenPointToRay(mousePosition), out RaycastHit hit, Mathf.Infinity, -1)) mouseOver = hit.collider;
-				if (mouseOver != null) mouseOver.gameObject.SendMessage("OnMouseDown");
+				pressedCollider = null;
+				if (cam != null && Physics.Raycast(cam.ScreenPointToRay(mousePosition), out RaycastHit hit, Mathf.Infinity, -1)) pressedCollider = hit.collider;
+				if (pressedCollider != null) pressedCollider.gameObject.SendMessage("OnMouseDown");
 			}
-			if (mouseUp && mouseOver != null) {
-				if (mouseOver) mouseOver.gameObject.SendMessage("OnMouseUp");
-				mouseOver = null;
+			if (mouseUp && pressedCollider != null) {
+				if (pressedCollider) pressedCollider.gameObject.SendMessage("OnMouseUp");
+				pressedCollider = null;
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			held.Clear(); down.Clear(); up.Clear(); pressed.Clear(); touches.Clear();
 			mouseHeld = mouseDown = mouseUp = false;
-			mouseOver = null;
+			pressedCollider = null;
 			mousePosition = Vector3.zero;
 			acceleration = new Vector3(0f, 0f, -1f);
 			Microphone.level = 0f;

@@ -80,7 +80,7 @@ namespace UnityEngine
 		static GameObject CloneObject (GameObject original, Transform parent)
 		{
 			var map = new Dictionary<Object, Object>();
-			bool wasLoading = Engine.deferAwake;
+			bool wasDeferring = Engine.deferAwake;
 			Engine.deferAwake = true;
 			GameObject copy = CopyTree(original, map);
 			if (parent != null) copy.transform.SetParent(parent, false);
@@ -92,8 +92,8 @@ namespace UnityEngine
 				if (pair.Key is Component src && !(src is Transform)) CopyFields(src, (Component)pair.Value, map);
 			}
 			copy.name = original.name + "(Clone)";
-			Engine.deferAwake = wasLoading;
-			if (!wasLoading) Engine.RunPendingAwakes();
+			Engine.deferAwake = wasDeferring;
+			if (!wasDeferring) Engine.RunPendingAwakes();
 			return copy;
 		}
 
@@ -111,12 +111,12 @@ namespace UnityEngine
 			map[o] = t;
 			foreach (Component c in original.components) {
 				if (c is Transform) continue;
-				Component cc = copy.AddComponent(c.GetType());
-				map[c] = cc;
+				Component componentCopy = copy.AddComponent(c.GetType());
+				map[c] = componentCopy;
 			}
 			foreach (Transform child in o.children.ToArray()) {
-				GameObject cc = CopyTree(child.gameObject, map);
-				cc.transform.SetParent(t, false);
+				GameObject childCopy = CopyTree(child.gameObject, map);
+				childCopy.transform.SetParent(t, false);
 			}
 			return copy;
 		}
