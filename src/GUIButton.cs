@@ -10,7 +10,6 @@ public class GUIButton : Touchable
 	private float currentTime;
 	private Color oldColor;
 	private float iniTime;
-	private float lastTime;
 
 	private float smooth = 5.0f;
 
@@ -18,7 +17,6 @@ public class GUIButton : Touchable
 	{
 		// Real time keeps the delay running even when timeScale is 0.
 		iniTime=Time.realtimeSinceStartup;
-		lastTime=Time.realtimeSinceStartup;
 
 		if(audio)
 		{
